@@ -1,0 +1,6 @@
+using System.Runtime.InteropServices;
+
+[StructLayout(LayoutKind.Sequential, Size = 160)]
+internal struct clsSingleVar
+{
+}
