@@ -42,9 +42,9 @@ internal static partial class Module1
   [FixedAddressValueType]
   internal static ulong __exit_list_size_app_domain;
   [FixedAddressValueType]
-  internal static unsafe delegate*<void>* __onexitbegin_app_domain;
+  internal static unsafe void** __onexitbegin_app_domain;
   [FixedAddressValueType]
-  internal static unsafe delegate*<void>* __onexitend_app_domain;
+  internal static unsafe void** __onexitend_app_domain;
   [FixedAddressValueType]
   internal static int ScopeDepth;
   [FixedAddressValueType]
@@ -66,39 +66,32 @@ internal static partial class Module1
   [SecurityCritical]
   public static extern unsafe void* EncodePointer(void* Ptr);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void* AllocateMemory(ulong p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern int __CxxQueryExceptionSize();
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int __CxxDetectRethrow(void* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void __CxxUnregisterExceptionObject(
     void* p0,
     int p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void delete(void* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int __CxxExceptionFilter(
@@ -107,7 +100,6 @@ internal static partial class Module1
     int p2,
     void* p3);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void ReleaseExceptionBlock(void* p0);
@@ -123,82 +115,66 @@ internal static partial class Module1
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void UnlockStaticMutex(scoped_static_mutex_lock* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void* memmove(void* p0, void* p1, ulong p2);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void DestroyStringBuffer(sbyte* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void FreeStringBuffer(sbyte* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe exception* AssignException(exception* p0, exception* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe exception* ConstructExceptionFromMessage(exception* p0, sbyte** p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void DestroyException(exception* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void DestroyContainerBase(_Container_base0* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void _wassert(char* p0, char* p1, uint p2);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern int isxdigit(int p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern int isupper(int p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern int isdigit(int p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern int tolower(int p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int strtol(sbyte* p0, sbyte** p1, int p2);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern int isspace(int p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe int CloseHandle(void* p0);
@@ -207,12 +183,10 @@ internal static partial class Module1
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void* AllocateBlock(ulong p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern int toupper(int p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe int LCMapStringW(
@@ -223,12 +197,10 @@ internal static partial class Module1
     char* p4,
     int p5);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe HINSTANCE__* LoadLibraryA(sbyte* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int GetStringTypeExW(
@@ -238,7 +210,6 @@ internal static partial class Module1
     int p3,
     ushort* p4);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int LoadStringW(
@@ -247,59 +218,48 @@ internal static partial class Module1
     char* p2,
     int p3);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern uint GetUserDefaultLCID();
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe int FreeLibrary(HINSTANCE__* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   [return: MarshalAs(UnmanagedType.U1)]
   internal static extern unsafe bool TypeInfoEquals(type_info* p0, type_info* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern int iswdigit(ushort p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern int iswalpha(ushort p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int wcstol(char* p0, char** p1, int p2);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void* memchr(void* p0, int p1, ulong p2);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe bad_cast* AssignBadCast(bad_cast* p0, bad_cast* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void DestroyBadCast(bad_cast* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe fmx.QuadChar* FM_QuadChar_Constructor1(fmx._fmxcpt* p0);
 
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe fmx.Locale* FM_Locale_Constructor1(
     int p0,
@@ -317,7 +277,6 @@ internal static partial class Module1
     sbyte* p6,
     int p7);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe void FM_Data_SetBinaryData(
@@ -326,7 +285,6 @@ internal static partial class Module1
     [MarshalAs(UnmanagedType.U1)] bool p2,
     fmx._fmxcpt* p3);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe void FM_Locale_Delete(void* p0, fmx._fmxcpt* p1);
@@ -335,7 +293,6 @@ internal static partial class Module1
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int deflate(z_stream_s* p0, int p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe fmx.QuadChar* FM_QuadChar_Constructor2(
@@ -345,12 +302,10 @@ internal static partial class Module1
     sbyte p3,
     fmx._fmxcpt* p4);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe fmx.Text* FM_Text_Constructor1(fmx._fmxcpt* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   [return: MarshalAs(UnmanagedType.U1)]
@@ -359,7 +314,6 @@ internal static partial class Module1
     fmx.QuadChar* p1,
     fmx._fmxcpt* p2);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe fmx.BinaryData* FM_BinaryData_Constructor3(
@@ -372,7 +326,6 @@ internal static partial class Module1
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int deflateEnd(z_stream_s* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe short FM_Data_SetAsText(
@@ -383,21 +336,17 @@ internal static partial class Module1
     fmx._fmxcpt* p4);
 
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe void FM_QuadChar_Delete(void* p0, fmx._fmxcpt* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void FM_BinaryData_Delete(void* p0, fmx._fmxcpt* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void FM_Text_Delete(void* p0, fmx._fmxcpt* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void FM_Text_AssignUnicodeWithLength(
@@ -406,7 +355,6 @@ internal static partial class Module1
     uint p2,
     fmx._fmxcpt* p3);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe exception* ConstructExceptionWithCount(
@@ -414,18 +362,15 @@ internal static partial class Module1
     sbyte** p1,
     int p2);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe exception* CopyException(exception* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe fmx.BinaryData* FM_BinaryData_Constructor1(
     fmx._fmxcpt* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe short FM_BinaryData_Add(
@@ -435,7 +380,6 @@ internal static partial class Module1
     void* p3,
     fmx._fmxcpt* p4);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe void FM_QuadChar_SetMacType(
@@ -443,7 +387,6 @@ internal static partial class Module1
     uint p1,
     fmx._fmxcpt* p2);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void FM_Text_GetUnicode(
@@ -453,28 +396,23 @@ internal static partial class Module1
     uint p3,
     fmx._fmxcpt* p4);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe uint FM_Text_GetSize(void* p0, fmx._fmxcpt* p1);
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   internal static extern unsafe fmx.ExprEnv* FM_ExprEnv_Constructor1(fmx._fmxcpt* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   [return: MarshalAs(UnmanagedType.U1)]
   internal static extern unsafe bool FM_Data_IsValid(void* p0, fmx._fmxcpt* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe fmx.Text* FM_Data_GetAsText(void* p0, fmx._fmxcpt* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int FM_BinaryData_GetIndex(
@@ -486,14 +424,12 @@ internal static partial class Module1
   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
   internal static extern unsafe int inflateEnd(z_stream_s* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe fmx.BinaryData* FM_Data_GetBinaryData(
     void* p0,
     fmx._fmxcpt* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int FM_Data_GetNativeType(void* p0, fmx._fmxcpt* p1);
@@ -502,7 +438,6 @@ internal static partial class Module1
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int inflate(z_stream_s* p0, int p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe uint FM_BinaryData_GetSize(
@@ -518,19 +453,16 @@ internal static partial class Module1
     sbyte* p2,
     int p3);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void FM_ExprEnv_Delete(void* p0, fmx._fmxcpt* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe int FM_BinaryData_GetCount(
     void* p0,
     fmx._fmxcpt* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe byte FM_QuadChar_operatorAR(
@@ -538,7 +470,6 @@ internal static partial class Module1
     int p1,
     fmx._fmxcpt* p2);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe fmx.BinaryData* FM_BinaryData_operatorAS(
@@ -547,7 +478,6 @@ internal static partial class Module1
     fmx._fmxcpt* p2);
 
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe short FM_BinaryData_GetData(
     void* p0,
@@ -557,7 +487,6 @@ internal static partial class Module1
     void* p4,
     fmx._fmxcpt* p5);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void FM_BinaryData_GetType(
@@ -566,30 +495,25 @@ internal static partial class Module1
     fmx.QuadChar* p2,
     fmx._fmxcpt* p3);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [return: MarshalAs(UnmanagedType.U1)]
   internal static extern unsafe bool FM_Data_IsEmpty(void* p0, fmx._fmxcpt* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe int ReleaseMutex(void* p0);
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   internal static extern unsafe HWND__* SetParent(HWND__* p0, HWND__* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe HWND__* FindWindowW(char* p0, char* p1);
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   internal static extern unsafe int SystemParametersInfoW(
     uint p0,
     uint p1,
@@ -598,15 +522,12 @@ internal static partial class Module1
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   internal static extern unsafe HWND__* GetActiveWindow();
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe uint WaitForSingleObject(void* p0, uint p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe void* CreateMutexW(
@@ -616,30 +537,24 @@ internal static partial class Module1
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   internal static extern unsafe HINSTANCE__* GetModuleHandleW(char* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe int DeleteTimerQueueEx(void* p0, void* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void* CreateTimerQueue();
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe tm* _localtime64(long* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe void GetSystemTimeAsFileTime(winapi.FILETIME* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe void* CreateEventW(
@@ -648,17 +563,14 @@ internal static partial class Module1
     int p2,
     char* p3);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe int TerminateThread(void* p0, uint p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int SetEvent(void* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe fmx.Data* FM_DataVect_At(
@@ -666,20 +578,17 @@ internal static partial class Module1
     uint p1,
     fmx._fmxcpt* p2);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe void FM_FixPt_Delete(void* p0, fmx._fmxcpt* p1);
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   internal static extern unsafe void FM_FixPt_AssignInt(
     void* p0,
     int p1,
     fmx._fmxcpt* p2);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void FM_Data_SetAsNumber(
@@ -688,14 +597,12 @@ internal static partial class Module1
     int p2,
     fmx._fmxcpt* p3);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe fmx.Locale* FM_Data_GetLocale(
     void* p0,
     fmx._fmxcpt* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe fmx.FixPt* FM_FixPt_Constructor1(
@@ -703,7 +610,6 @@ internal static partial class Module1
     int p1,
     fmx._fmxcpt* p2);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void FM_Data_SetAsDate(
@@ -714,7 +620,6 @@ internal static partial class Module1
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   internal static extern unsafe void FM_Data_SetAsTimeStamp(
     void* p0,
     fmx.DateTime* p1,
@@ -722,7 +627,6 @@ internal static partial class Module1
     fmx._fmxcpt* p3);
 
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe void FM_Data_SetAsTime(
     void* p0,
@@ -730,7 +634,6 @@ internal static partial class Module1
     int p2,
     fmx._fmxcpt* p3);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe fmx.Text* FM_DataVect_AtAsText(
@@ -747,24 +650,20 @@ internal static partial class Module1
   internal static extern unsafe Magick.Image* AppendImage(Magick.Image* p0, Magick.Image* p1);
 
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern short GetKeyState(int p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe void FM_DateTime_Delete(void* p0, fmx._fmxcpt* p1);
 
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe short FM_ExprEnv_UnRegisterExternalFunction(
     fmx.QuadChar* p0,
     short p1,
     fmx._fmxcpt* p2);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe short FM_DateTime_SetNormalizedTime1(
@@ -777,12 +676,10 @@ internal static partial class Module1
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   internal static extern unsafe void FM_Data_ConvertData(void* p0, int p1, fmx._fmxcpt* p2);
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   internal static extern unsafe fmx.Locale* FM_Locale_operatorAS(
     void* p0,
     fmx.Locale* p1,
@@ -790,7 +687,6 @@ internal static partial class Module1
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   internal static extern unsafe short FM_DateTime_SetNormalizedDate1(
     void* p0,
     short p1,
@@ -800,10 +696,8 @@ internal static partial class Module1
 
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   internal static extern unsafe uint FM_DataVect_Size(void* p0, fmx._fmxcpt* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe void FM_FixPt_AssignDouble(
@@ -811,7 +705,6 @@ internal static partial class Module1
     double p1,
     fmx._fmxcpt* p2);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe fmx.DateTime* FM_DateTime_Constructor1(
@@ -821,7 +714,6 @@ internal static partial class Module1
   [SuppressUnmanagedCodeSecurity]
   internal static extern void shutdownPluginThread();
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int DuplicateHandle(
@@ -833,29 +725,24 @@ internal static partial class Module1
     int p5,
     uint p6);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern uint GetCurrentThreadId();
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   internal static extern unsafe int GetExitCodeThread(void* p0, uint* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void* GetCurrentThread();
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void* GetCurrentProcess();
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   internal static extern unsafe HINSTANCE__* ShellExecuteW(
     HWND__* p0,
     char* p1,
@@ -866,10 +753,8 @@ internal static partial class Module1
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   internal static extern unsafe int TranslateMessage(tagMSG* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe int PeekMessageW(
@@ -879,17 +764,14 @@ internal static partial class Module1
     uint p3,
     uint p4);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe HWND__* GetDesktopWindow();
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe long DispatchMessageW(tagMSG* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void FM_Text_AppendText(
@@ -899,7 +781,6 @@ internal static partial class Module1
     uint p3,
     fmx._fmxcpt* p4);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe void FM_Text_AssignWithLength(
@@ -909,7 +790,6 @@ internal static partial class Module1
     int p3,
     fmx._fmxcpt* p4);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void FM_Text_GetBytes(
@@ -921,28 +801,23 @@ internal static partial class Module1
     int p5,
     fmx._fmxcpt* p6);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void FM_Data_Delete(void* p0, fmx._fmxcpt* p1);
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   internal static extern int NextRandom();
 
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe fmx.Data* FM_Data_Constructor1(fmx._fmxcpt* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [return: MarshalAs(UnmanagedType.U1)]
   internal static extern unsafe bool FM_RowVect_IsEmpty(void* p0, fmx._fmxcpt* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe void FM_DataVect_Delete(
@@ -951,18 +826,15 @@ internal static partial class Module1
 
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [return: MarshalAs(UnmanagedType.U1)]
   internal static extern unsafe bool FM_DataVect_IsEmpty(
     void* p0,
     fmx._fmxcpt* p1);
 
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe void FM_RowVect_Delete(void* p0, fmx._fmxcpt* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe uint FM_Text_Find(
@@ -971,24 +843,20 @@ internal static partial class Module1
     uint p2,
     fmx._fmxcpt* p3);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe fmx.RowVect* FM_RowVect_Constructor1(
     fmx._fmxcpt* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe fmx.DataVect* FM_DataVect_Constructor1(
     fmx._fmxcpt* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe uint FM_RowVect_Size(void* p0, fmx._fmxcpt* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe short FM_ExprEnv_Evaluate(
@@ -997,7 +865,6 @@ internal static partial class Module1
     fmx.Data* p2,
     fmx._fmxcpt* p3);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe fmx.DataVect* FM_RowVect_At(
@@ -1005,7 +872,6 @@ internal static partial class Module1
     uint p1,
     fmx._fmxcpt* p2);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe short FM_ExprEnv_ExecuteFileSQL(
@@ -1016,7 +882,6 @@ internal static partial class Module1
     fmx.RowVect* p4,
     fmx._fmxcpt* p5);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void FM_DataVect_PushBack(
@@ -1024,12 +889,10 @@ internal static partial class Module1
     fmx.Data* p1,
     fmx._fmxcpt* p2);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void FM_Data_Clear(void* p0, int p1, fmx._fmxcpt* p2);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void FM_Text_Assign(
@@ -1039,32 +902,27 @@ internal static partial class Module1
     fmx._fmxcpt* p3);
 
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe short FM_DateTime_GetMinute(
     void* p0,
     fmx._fmxcpt* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe fmx.DateTime* FM_Data_GetAsTime(
     void* p0,
     fmx._fmxcpt* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe fmx.FixPt* FM_Data_GetAsNumber(
     void* p0,
     fmx._fmxcpt* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe short FM_DateTime_GetSec(void* p0, fmx._fmxcpt* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe fmx.DateTime* FM_Data_GetAsTimeStamp(
@@ -1073,10 +931,8 @@ internal static partial class Module1
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   internal static extern unsafe double FM_FixPt_AsFloat(void* p0, fmx._fmxcpt* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe uint GetModuleFileNameW(
@@ -1084,46 +940,38 @@ internal static partial class Module1
     char* p1,
     uint p2);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int FM_DateTime_GetHour(void* p0, fmx._fmxcpt* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe short FM_DateTime_GetDay(void* p0, fmx._fmxcpt* p1);
 
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   internal static extern unsafe int FM_DateTime_GetUSec(void* p0, fmx._fmxcpt* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe short FM_DateTime_GetMonth(
     void* p0,
     fmx._fmxcpt* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe fmx.DateTime* FM_Data_GetAsDate(
     void* p0,
     fmx._fmxcpt* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe short FM_DateTime_GetYear(void* p0, fmx._fmxcpt* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int FM_FixPt_AsLong(void* p0, fmx._fmxcpt* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int SHGetFolderPathW(
@@ -1135,7 +983,6 @@ internal static partial class Module1
 
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   internal static extern unsafe uint WNetUseConnectionW(
     HWND__* p0,
     _NETRESOURCEW* p1,
@@ -1146,12 +993,10 @@ internal static partial class Module1
     uint* p6,
     uint* p7);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void VariantInit(tagVARIANT* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int CoCreateInstance(
@@ -1161,17 +1006,14 @@ internal static partial class Module1
     _GUID* p3,
     void** p4);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int VariantClear(tagVARIANT* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void* LocalFree(void* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe int DeleteTimerQueueTimer(
@@ -1179,12 +1021,10 @@ internal static partial class Module1
     void* p1,
     void* p2);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern uint GetLastError();
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe uint FormatMessageW(
@@ -1196,22 +1036,18 @@ internal static partial class Module1
     uint p5,
     sbyte** p6);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe double wcstod(char* p0, char** p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern int iswalnum(ushort p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe long _time64(long* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern int clock();
@@ -1220,7 +1056,6 @@ internal static partial class Module1
   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
   internal static extern unsafe void* _getFiberPtrId();
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern void _amsg_exit(int p0);
@@ -1229,22 +1064,18 @@ internal static partial class Module1
   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
   internal static extern void __security_init_cookie();
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern void Sleep(uint p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern void _cexit();
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [SuppressUnmanagedCodeSecurity]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   internal static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern void terminate();
@@ -3663,7 +3494,7 @@ internal static partial class Module1
     if (Module1.BeginHandleScope() == expected)
     {
       IntPtr intPtr = Marshal.AllocHGlobal(256);
-      Module1.ExitListBegin = (delegate*<void>*) Module1.EncodePointer(intPtr.ToPointer());
+      Module1.ExitListBegin = (void**) Module1.EncodePointer(intPtr.ToPointer());
       Module1.ExitListEnd = Module1.ExitListBegin;
       Module1.ExitListSize = 32UL;
       result = 1;
@@ -3678,7 +3509,7 @@ internal static partial class Module1
     if (Module1.BeginHandleScope() == true)
     {
       IntPtr intPtr = Marshal.AllocHGlobal(256);
-      Module1.__onexitbegin_app_domain = (delegate*<void>*) Module1.EncodePointer(intPtr.ToPointer());
+      Module1.__onexitbegin_app_domain = (void**) Module1.EncodePointer(intPtr.ToPointer());
       Module1.__onexitend_app_domain = Module1.__onexitbegin_app_domain;
       Module1.__exit_list_size_app_domain = 32UL;
     }

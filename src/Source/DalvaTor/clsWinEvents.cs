@@ -1,3 +1,4 @@
+using clsDynamicWindow = DynamicWindow;
 using System;
 using System.Windows.Forms;
 

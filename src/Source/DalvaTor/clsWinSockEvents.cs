@@ -1,3 +1,4 @@
+using clsGenericProtocol = GenericProtocol;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 
