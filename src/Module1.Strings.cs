@@ -184,12 +184,10 @@ internal static partial class Module1
       Module1.AdvanceIteratorBy40(result);
   }
 
+  // A const iterator is the same item pointer.
   internal static unsafe void FindStringIterator(WideStringVectorConstIterator* result, WideStringVector* working, WideString* find, [MarshalAs(UnmanagedType.U1)] bool caseSensitive)
   {
-    string text = Module1.GetStringText((void*) find);
-    Module1.CopyIteratorToNn(working, result);
-    while (*(long*) result != ((long*) working)[1] && !string.Equals(Module1.GetStringText((void*) Module1.GetNnValue(result)), text, Module1.TextComparison(caseSensitive)))
-      Module1.AdvanceNn(result);
+    Module1.FindStringIterator((WideStringVectorIterator*) result, working, find, caseSensitive);
   }
 
   internal static unsafe ulong FindStringIndex(WideStringVector* working, WideString* find, [MarshalAs(UnmanagedType.U1)] bool caseSensitive, ulong notFound)
