@@ -185,7 +185,7 @@ public struct FMX_ExternCallStruct
 
 public static class DalvaTorPlugin
 {
-  // The entry FileMaker calls: 0 Init, 1 Idle, 3 Shutdown, 8 SessionShutdown, 9 FileShutdown.
+  // The entry FileMaker calls: 0 Init, 1 Idle, 3 Shutdown, 7 SessionShutdown, 8 FileShutdown.
   public static unsafe void FMExternCallProc(FMX_ExternCallStruct* pb)
   {
     pb->result = 0L;
@@ -199,10 +199,10 @@ public static class DalvaTorPlugin
       case 1:
         Module1.glueIdle(pb->parm1, pb->parm2);
         break;
-      case 8:
+      case 7:
         Module1.glueSessionShutdown(pb->parm2);
         break;
-      case 9:
+      case 8:
         Module1.glueFileShutdown(pb->parm2, pb->parm3);
         break;
     }

@@ -41,9 +41,9 @@ public unsafe class StartupTests
         variables->sessionID = sessions[index];
         ((long*) vector[0])[index] = (long) variables;
       }
-      Call(8, parm2: 1);
+      Call(7, parm2: 1);
       Call(1, parm2: 2);
-      Call(9, parm2: 2, parm3: 5);
+      Call(8, parm2: 2, parm3: 5);
       string kept = "";
       for (long item = vector[0]; item != vector[1]; item += 8)
         kept += ((g.PluginVariables*) *(long*) item)->sessionID + " ";

@@ -15,8 +15,8 @@ internal static class Program
     const ulong session = 1, file = 2;
     Send("Init (FileMaker Pro, API version 57)", 0, 1, 0, 0);
     Send("Idle (user idle)", 1, 0, session, 0);
-    Send("SessionShutdown", 8, 0, session, 0);
-    Send("FileShutdown", 9, 0, session, file);
+    Send("SessionShutdown", 7, 0, session, 0);
+    Send("FileShutdown", 8, 0, session, file);
     Send("Shutdown", 3, 0, 0, 0);
   }
 }
