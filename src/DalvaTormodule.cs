@@ -551,7 +551,7 @@ internal struct NativeHandleHolder
 	[SpecialName]
 	public unsafe static void ReleaseHandle(NativeHandleHolder* A_0)
 	{
-		Module1.FreeRaHandle(A_0);
+		Module1.FreeContextMenuHandle(A_0);
 	}
 }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -573,7 +573,7 @@ internal struct NativeHandleWrapper
 	[SpecialName]
 	public unsafe static void ReleaseHandle(NativeHandleWrapper* A_0)
 	{
-		Module1.FreeRbHandle(A_0);
+		Module1.FreeMenuItemHandle(A_0);
 	}
 }
 public class MySeparator : Control

@@ -151,10 +151,10 @@ internal static partial class Module1
     window.Layout += new LayoutEventHandler(events.windowLayout);
     ContextMenuStrip menu = new ContextMenuStrip();
     menu.ItemClicked += new ToolStripItemClickedEventHandler(events.contextualMenuItemClick);
-    Module1.SetFormHandle(Module1.AllocateQxHandle(&self->form), window);
-    Module1.SetWinEventsHandle(Module1.AllocateQyHandle(&self->events), events);
-    Module1.SetToolTipHandle(Module1.AllocateQzHandle(&self->toolTip), new ToolTip());
-    GCHandle menuHandle = (GCHandle) new IntPtr(*(long*) Module1.AllocateRaHandle(&self->contextMenu));
+    Module1.SetFormHandle(Module1.AllocateFormHandle(&self->form), window);
+    Module1.SetWinEventsHandle(Module1.AllocateWinEventsHandle(&self->events), events);
+    Module1.SetToolTipHandle(Module1.AllocateToolTipHandle(&self->toolTip), new ToolTip());
+    GCHandle menuHandle = (GCHandle) new IntPtr(*(long*) Module1.AllocateContextMenuHandle(&self->contextMenu));
     menuHandle.Target = (object) menu;
     return self;
   }
@@ -248,10 +248,10 @@ internal static partial class Module1
     Module1.GetToolTipFromHandle(&self->toolTip).Dispose();
     Module1.GetContextMenuFromHandle(&self->contextMenu).Dispose();
     Module1.ReleaseWindowMutex(self);
-    Module1.FreeQxHandle(&self->form);
-    Module1.FreeQyHandle(&self->events);
-    Module1.FreeQzHandle(&self->toolTip);
-    Module1.FreeRaHandle(&self->contextMenu);
+    Module1.FreeFormHandle(&self->form);
+    Module1.FreeWinEventsHandle(&self->events);
+    Module1.FreeToolTipHandle(&self->toolTip);
+    Module1.FreeContextMenuHandle(&self->contextMenu);
     Marshal.FreeHGlobal((IntPtr) (void*) self);
   }
 

@@ -127,7 +127,7 @@ internal static partial class Module1
   internal static unsafe void OnPluginExit()
   {
     fixed (PluginVariablesVector* store = &Module1._pluginVariables)
-      Module1.DestroySoObject(store);
+      Module1.DestroyPluginVariablesVectorObject(store);
   }
 
   // The store holds PluginVariables* allocated in native memory.
@@ -147,19 +147,19 @@ internal static partial class Module1
     {
       PluginVariablesIterator item;
       PluginVariablesIterator kept;
-      Module1.CopyXuIterator((PluginVariablesStore*) store, &item);
-      Module1.CopyXuIterator((PluginVariablesStore*) store, &kept);
-      for (; Module1.IsNotEqualXt((PluginVariablesConstIterator*) &item, (PluginVariablesConstIterator*) ((long*) store + 1)); Module1.AdvanceXu(&item))
+      Module1.CopyPluginVariablesIteratorTo((PluginVariablesStore*) store, &item);
+      Module1.CopyPluginVariablesIteratorTo((PluginVariablesStore*) store, &kept);
+      for (; Module1.IsNotEqualPluginVariablesIterator((PluginVariablesConstIterator*) &item, (PluginVariablesConstIterator*) ((long*) store + 1)); Module1.AdvancePluginVariablesIterator(&item))
       {
-        PluginVariables* variables = *Module1.GetXuPluginVariables(&item);
+        PluginVariables* variables = *Module1.GetPluginVariables(&item);
         if (variables->sessionID == sessionID)
         {
           Marshal.FreeHGlobal(new IntPtr((void*) variables));
         }
         else
         {
-          *Module1.GetXuPluginVariables(&kept) = variables;
-          Module1.AdvanceXu(&kept);
+          *Module1.GetPluginVariables(&kept) = variables;
+          Module1.AdvancePluginVariablesIterator(&kept);
         }
       }
       ((long*) store)[1] = *(long*) &kept;

@@ -181,7 +181,7 @@ internal static partial class Module1
     string text = Module1.GetStringText((void*) find);
     Module1.CopyIteratorTo(working, result);
     while (*(long*) result != ((long*) working)[1] && !string.Equals(Module1.GetStringText((void*) Module1.GetIteratorValue(result)), text, Module1.TextComparison(caseSensitive)))
-      Module1.AdvanceIteratorBy40(result);
+      Module1.AdvanceIterator(result);
   }
 
   // A const iterator is the same item pointer.

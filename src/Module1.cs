@@ -1109,7 +1109,7 @@ internal static partial class Module1
     Module1.DestroyException((exception*) self);
   }
 
-  internal static unsafe void DestroyDiObject(RegexState* self)
+  internal static unsafe void DestroyRegexState(RegexState* self)
   {
     Module1.DestroyRegexStateBase((RegexStateBase*) self);
   }
@@ -1183,7 +1183,7 @@ internal static partial class Module1
     Module1.delete((void*) _Ptr);
   }
 
-  internal static unsafe void FreeGyBlock(NativeStackCore* self, StackItem* _Ptr, ulong count)
+  internal static unsafe void FreeStackItemBlock(NativeStackCore* self, StackItem* _Ptr, ulong count)
   {
     Module1.delete((void*) _Ptr);
   }
@@ -1204,12 +1204,12 @@ internal static partial class Module1
     return (uint) *(int*) _Left < (uint) *(int*) _Right;
   }
 
-  internal static unsafe void FreeHjBlock(NativeStringCore* self, StringItem* _Ptr, ulong count)
+  internal static unsafe void FreeStringItemBlock(NativeStringCore* self, StringItem* _Ptr, ulong count)
   {
     Module1.delete((void*) _Ptr);
   }
 
-  internal static unsafe void ClearHmPointers(RegexMatchState*** self)
+  internal static unsafe void ClearMatchStatePointers(RegexMatchState*** self)
   {
   }
 
@@ -1248,18 +1248,18 @@ internal static partial class Module1
     return Module1.AssignWideStringCore(self, _Right);
   }
 
-  internal static unsafe void FreeJeBlock(NativePairCore* self, RepeatItem* _Ptr, ulong count)
+  internal static unsafe void FreeRepeatItemBlock(NativePairCore* self, RepeatItem* _Ptr, ulong count)
   {
     Module1.delete((void*) _Ptr);
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool IsJzEmpty(RegexCheck* self)
+  internal static unsafe bool IsRegexEmpty(RegexCheck* self)
   {
     return Module1.CheckRegexEmpty(self);
   }
 
-  internal static unsafe void DestroyKeObject(RegexImplHolder* self)
+  internal static unsafe void DestroyRegexImplHolder(RegexImplHolder* self)
   {
     RegexImpl* impl = (RegexImpl*) *(long*) self;
     if (impl == null)
@@ -1268,35 +1268,35 @@ internal static partial class Module1
     Module1.delete((void*) impl);
   }
 
-  internal static unsafe void DestroyKgObject(MatchResultsHolder* self)
+  internal static unsafe void DestroyMatchResultsHolder(MatchResultsHolder* self)
   {
     Module1.DestroyMatchResults(self);
   }
 
-  internal static unsafe void FreeJyBlock(NativeTupleCore* self, TupleItem* _Ptr, ulong count)
+  internal static unsafe void FreeTupleItemBlock(NativeTupleCore* self, TupleItem* _Ptr, ulong count)
   {
     Module1.delete((void*) _Ptr);
   }
 
-  internal static unsafe void FreeKlBlock(NativeOptionCore* self, OptionItem* _Ptr, ulong count)
+  internal static unsafe void FreeOptionItemBlock(NativeOptionCore* self, OptionItem* _Ptr, ulong count)
   {
     Module1.delete((void*) _Ptr);
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool IsJzValid(RegexCheck* self)
+  internal static unsafe bool IsRegexValid(RegexCheck* self)
   {
     return Module1.CheckRegexValid(self);
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool IsJzNever(RegexCheck* self)
+  internal static unsafe bool IsRegexNever(RegexCheck* self)
   {
     return false;
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool CompareJpIterators(WideCharTreeIterator* self, WideCharTreeIterator* _Right)
+  internal static unsafe bool CompareWideCharTreeIterators(WideCharTreeIterator* self, WideCharTreeIterator* _Right)
   {
     return *(long*) self == *(long*) _Right;
   }
@@ -1307,17 +1307,17 @@ internal static partial class Module1
     return (uint) *(ushort*) _Left < (uint) *(ushort*) _Right;
   }
 
-  internal static unsafe WideCharTree._Node* GetKyHead(WideCharTreeIteratorBase* self)
+  internal static unsafe WideCharTree._Node* GetWideCharTreeHead(WideCharTreeIteratorBase* self)
   {
     return (WideCharTree._Node*) *(long*) self;
   }
 
-  internal static unsafe WideCharTree._Node** GetLbNodePointer(WideCharTree._Node* _Pnode)
+  internal static unsafe WideCharTree._Node** GetWideCharTreeNodePointer(WideCharTree._Node* _Pnode)
   {
     return (WideCharTree._Node**) _Pnode;
   }
 
-  internal static unsafe char* GetKzChars(WideCharValue* _Val)
+  internal static unsafe char* GetWideCharPointer(WideCharValue* _Val)
   {
     return (char*) _Val;
   }
@@ -1331,80 +1331,80 @@ internal static partial class Module1
     return Module1.ParseIntWithRadixCore(p1, p2, radix, self);
   }
 
-  internal static unsafe void* GetLjTypeInfo(detail.SharedCountImpl* self, type_info* type)
+  internal static unsafe void* GetSharedCountImplTypeInfo(detail.SharedCountImpl* self, type_info* type)
   {
     return (void*) 0;
   }
 
-  internal static unsafe void* GetLjInfo(detail.SharedCountImpl* self)
+  internal static unsafe void* GetSharedCountImplInfo(detail.SharedCountImpl* self)
   {
     return (void*) 0;
   }
 
-  internal static unsafe void* GetLlTypeInfo(detail.SharedCountImplAlt* self, type_info* type)
+  internal static unsafe void* GetSharedCountImplAltTypeInfo(detail.SharedCountImplAlt* self, type_info* type)
   {
     return (void*) 0;
   }
 
-  internal static unsafe void* GetLlInfo(detail.SharedCountImplAlt* self)
+  internal static unsafe void* GetSharedCountImplAltInfo(detail.SharedCountImplAlt* self)
   {
     return (void*) 0;
   }
 
-  internal static unsafe void FreeLrBuffer(NodeBuffer* self)
+  internal static unsafe void FreeNodeBuffer(NodeBuffer* self)
   {
     Module1.delete((void*) *(long*) self);
   }
 
-  internal static unsafe void FreeLsNodes(StringTreeAllocator* self, StringTree._Node* _Ptr, ulong count)
+  internal static unsafe void FreeStringTreeNodes(StringTreeAllocator* self, StringTree._Node* _Ptr, ulong count)
   {
     Module1.delete((void*) _Ptr);
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool CompareJmIterators(UIntTreeIterator* self, UIntTreeIterator* _Right)
+  internal static unsafe bool CompareUIntTreeIterators(UIntTreeIterator* self, UIntTreeIterator* _Right)
   {
     return *(long*) self == *(long*) _Right;
   }
 
-  internal static unsafe UIntTree._Node* GetLyHead(UIntTreeIteratorBase* self)
+  internal static unsafe UIntTree._Node* GetUIntTreeHead(UIntTreeIteratorBase* self)
   {
     return (UIntTree._Node*) *(long*) self;
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool CompareJoIterators(WideStringTreeIterator* self, WideStringTreeIterator* _Right)
+  internal static unsafe bool CompareWideStringTreeIterators(WideStringTreeIterator* self, WideStringTreeIterator* _Right)
   {
     return *(long*) self == *(long*) _Right;
   }
 
-  internal static unsafe WideStringTree._Node* GetLmHead(WideStringTreeIteratorBase* self)
+  internal static unsafe WideStringTree._Node* GetWideStringTreeHead(WideStringTreeIteratorBase* self)
   {
     return (WideStringTree._Node*) *(long*) self;
   }
 
-  internal static unsafe void FreeLxNodes(UIntTreeAllocator* self, UIntTree._Node* _Ptr, ulong count)
+  internal static unsafe void FreeUIntTreeNodes(UIntTreeAllocator* self, UIntTree._Node* _Ptr, ulong count)
   {
     Module1.delete((void*) _Ptr);
   }
 
-  internal static unsafe WideStringTree._Node** GetLqNodePointer(WideStringTree._Node* _Pnode)
+  internal static unsafe WideStringTree._Node** GetWideStringTreeNodePointer(WideStringTree._Node* _Pnode)
   {
     return (WideStringTree._Node**) _Pnode;
   }
 
-  internal static unsafe UIntTree._Node** GetLxNodePointer(UIntTree._Node* _Pnode)
+  internal static unsafe UIntTree._Node** GetUIntTreeNodePointer(UIntTree._Node* _Pnode)
   {
     return (UIntTree._Node**) _Pnode;
   }
 
-  internal static unsafe UIntTreeIterator* AdvanceJmIterator(UIntTreeIterator* self)
+  internal static unsafe UIntTreeIterator* AdvanceUIntTreeIterator(UIntTreeIterator* self)
   {
     Module1.AdvanceUIntTreeNode((UIntTreeIteratorBase*) self);
     return self;
   }
 
-  internal static unsafe void DestroyKcObject(RegexData* x)
+  internal static unsafe void DeleteRegexData(RegexData* x)
   {
     if (x == null)
       return;
@@ -1412,59 +1412,59 @@ internal static partial class Module1
     Module1.delete((void*) x);
   }
 
-  internal static unsafe WideString* GetLnString(WideStringValue* _Val)
+  internal static unsafe WideString* GetWideStringPointer(WideStringValue* _Val)
   {
     return (WideString*) _Val;
   }
 
-  internal static unsafe uint* GetLkUIntPointer(UIntValue* _Val)
+  internal static unsafe uint* GetUIntPointer(UIntValue* _Val)
   {
     return (uint*) _Val;
   }
 
-  internal static unsafe void DestroyMcObject(TraitsCacheHolder* self)
+  internal static unsafe void DestroyTraitsCacheHolder(TraitsCacheHolder* self)
   {
     Module1.DestroyTraitsCache((TraitsCache*) self);
   }
 
-  internal static unsafe void DestroyMdObject(TraitsMapHolder* self)
+  internal static unsafe void DestroyTraitsMapHolder(TraitsMapHolder* self)
   {
     Module1.DestroyTraitsMap((TraitsMap*) self);
   }
 
-  internal static unsafe void DestroyMeObject(TraitsListHolder* self)
+  internal static unsafe void DestroyTraitsListHolder(TraitsListHolder* self)
   {
     Module1.DestroyTraitsList((TraitsList*) self);
   }
 
-  internal static unsafe UIntTreeIterator* AdvanceJmIteratorBack(UIntTreeIterator* self)
+  internal static unsafe UIntTreeIterator* AdvanceUIntTreeIteratorBack(UIntTreeIterator* self)
   {
     Module1.RetreatUIntTreeNode((UIntTreeIteratorBase*) self);
     return self;
   }
 
-  internal static unsafe void FreeLbNodes(WideCharTreeAllocator* self, WideCharTree._Node* _Ptr, ulong count)
+  internal static unsafe void FreeWideCharTreeNodes(WideCharTreeAllocator* self, WideCharTree._Node* _Ptr, ulong count)
   {
     Module1.delete((void*) _Ptr);
   }
 
-  internal static unsafe void FreeLqNodes(WideStringTreeAllocator* self, WideStringTree._Node* _Ptr, ulong count)
+  internal static unsafe void FreeWideStringTreeNodes(WideStringTreeAllocator* self, WideStringTree._Node* _Ptr, ulong count)
   {
     Module1.delete((void*) _Ptr);
   }
 
-  internal static unsafe LookupTree._Node** GetMpNodePointer(LookupTree._Node* _Pnode)
+  internal static unsafe LookupTree._Node** GetLookupTreeNodePointer(LookupTree._Node* _Pnode)
   {
     return (LookupTree._Node**) _Pnode;
   }
 
-  internal static unsafe WideCharTreeIterator* AdvanceJpIterator(WideCharTreeIterator* self)
+  internal static unsafe WideCharTreeIterator* AdvanceWideCharTreeIterator(WideCharTreeIterator* self)
   {
     Module1.AdvanceWideCharTreeNode((WideCharTreeIteratorBase*) self);
     return self;
   }
 
-  internal static unsafe WideStringTreeIterator* AdvanceJoIterator(WideStringTreeIterator* self)
+  internal static unsafe WideStringTreeIterator* AdvanceWideStringTreeIterator(WideStringTreeIterator* self)
   {
     Module1.AdvanceWideStringTreeNode((WideStringTreeIteratorBase*) self);
     return self;
@@ -1487,39 +1487,39 @@ internal static partial class Module1
     return -1;
   }
 
-  internal static unsafe void DestroyMjMq(NativeIteratorCore* _Alval, MapEntry* _Pdest)
+  internal static unsafe void DestroyMapEntryAt(NativeIteratorCore* _Alval, MapEntry* _Pdest)
   {
     Module1.DestroyMapEntry((MapEntryBase*) _Pdest);
   }
 
-  internal static unsafe WideStringTreeIterator* AdvanceJoIteratorBack(WideStringTreeIterator* self)
+  internal static unsafe WideStringTreeIterator* AdvanceWideStringTreeIteratorBack(WideStringTreeIterator* self)
   {
     Module1.RetreatWideStringTreeNode((WideStringTreeIteratorBase*) self);
     return self;
   }
 
-  internal static unsafe void AssignLdNode(NativeRefCore* _Alval, PairValue* _Pdest, PairValue* _Src)
+  internal static unsafe void AssignPairValue(NativeRefCore* _Alval, PairValue* _Pdest, PairValue* _Src)
   {
     Module1.ConstructPairValue(_Alval, _Pdest, _Src);
   }
 
-  internal static unsafe void* GetMwTypeInfo(detail.SharedCountImplThird* self, type_info* type)
+  internal static unsafe void* GetSharedCountImplThirdTypeInfo(detail.SharedCountImplThird* self, type_info* type)
   {
     return (void*) 0;
   }
 
-  internal static unsafe void* GetMwInfo(detail.SharedCountImplThird* self)
+  internal static unsafe void* GetSharedCountImplThirdInfo(detail.SharedCountImplThird* self)
   {
     return (void*) 0;
   }
 
-  internal static unsafe WideCharTreeIterator* AdvanceJpIteratorBack(WideCharTreeIterator* self)
+  internal static unsafe WideCharTreeIterator* AdvanceWideCharTreeIteratorBack(WideCharTreeIterator* self)
   {
     Module1.RetreatWideCharTreeNode((WideCharTreeIteratorBase*) self);
     return self;
   }
 
-  internal static unsafe void DestroyKkObject(RegexMatcherCache* x)
+  internal static unsafe void DeleteRegexMatcherCache(RegexMatcherCache* x)
   {
     if (x == null)
       return;
@@ -1527,7 +1527,7 @@ internal static partial class Module1
     Module1.delete((void*) x);
   }
 
-  internal static unsafe void AssignLnString(NativeArrayCore* _Alval, WideStringValue* _Pdest, WideStringValue* _Src)
+  internal static unsafe void AssignWideStringValue(NativeArrayCore* _Alval, WideStringValue* _Pdest, WideStringValue* _Src)
   {
     Module1.ConstructWideStringHolder(_Alval, _Pdest, _Src);
   }
@@ -1584,14 +1584,14 @@ internal static partial class Module1
     return (WideString*) *(long*) self;
   }
 
-  internal static unsafe WideStringVectorIterator* AdvanceIteratorBy40(WideStringVectorIterator* self)
+  internal static unsafe WideStringVectorIterator* AdvanceIterator(WideStringVectorIterator* self)
   {
     *(long*) self = *(long*) self + 40L;
     return self;
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool IsNotEqualNn(WideStringVectorConstIterator* self, WideStringVectorConstIterator* _Right)
+  internal static unsafe bool IsNotEqualConstIterator(WideStringVectorConstIterator* self, WideStringVectorConstIterator* _Right)
   {
     return *(long*) self != *(long*) _Right;
   }
@@ -1617,19 +1617,19 @@ internal static partial class Module1
     Module1.delete((void*) _Ptr);
   }
 
-  internal static unsafe WideString* GetNnValue(WideStringVectorConstIterator* self)
+  internal static unsafe WideString* GetConstIteratorValue(WideStringVectorConstIterator* self)
   {
     return (WideString*) *(long*) self;
   }
 
-  internal static unsafe WideStringVectorConstIterator* AdvanceNn(WideStringVectorConstIterator* self)
+  internal static unsafe WideStringVectorConstIterator* AdvanceConstIterator(WideStringVectorConstIterator* self)
   {
     *(long*) self = *(long*) self + 40L;
     return self;
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool IsEqualNn(WideStringVectorConstIterator* self, WideStringVectorConstIterator* _Right)
+  internal static unsafe bool IsEqualConstIterator(WideStringVectorConstIterator* self, WideStringVectorConstIterator* _Right)
   {
     return *(long*) self == *(long*) _Right;
   }
@@ -1687,48 +1687,48 @@ internal static partial class Module1
     return (FileSystemInfo[]) ((GCHandle) new IntPtr(*(long*) self)).Target;
   }
 
-  internal static unsafe void FreeOoBuffer(ByteBufferHolder* self)
+  internal static unsafe void FreeByteBuffer(ByteBufferHolder* self)
   {
     Module1.delete((void*) *(long*) self);
   }
 
-  internal static unsafe void FreeOpNodes(FileRefTreeAllocator* self, FileRefTree._Node* _Ptr, ulong count)
+  internal static unsafe void FreeFileRefTreeNodes(FileRefTreeAllocator* self, FileRefTree._Node* _Ptr, ulong count)
   {
     Module1.delete((void*) _Ptr);
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool IsNjSpecial(TimeRep* self)
+  internal static unsafe bool IsTimeSpecial(TimeRep* self)
   {
     long value = *(long*) self;
     return value == long.MinValue || value == long.MaxValue || value == 9223372036854775806L;
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool IsNhSpecial(DateRep* self)
+  internal static unsafe bool IsDateSpecial(DateRep* self)
   {
     uint value = (uint) *(int*) self;
     return value == 0U || value == uint.MaxValue || value == 4294967294U;
   }
 
-  internal static unsafe VariableListIterator* ClearNu(VariableListIterator* self)
+  internal static unsafe VariableListIterator* ClearVariableListIterator(VariableListIterator* self)
   {
     *(long*) self = 0L;
     return self;
   }
 
-  internal static unsafe TELDARAVariable* GetNuVariable(VariableListIterator* self)
+  internal static unsafe TELDARAVariable* GetIteratorVariable(VariableListIterator* self)
   {
     return (TELDARAVariable*) (*(long*) self + 16L);
   }
 
-  internal static unsafe VariableListConstIterator* ClearNl(VariableListConstIterator* self)
+  internal static unsafe VariableListConstIterator* ClearVariableListConstIterator(VariableListConstIterator* self)
   {
     *(long*) self = 0L;
     return self;
   }
 
-  internal static unsafe TELDARAVariable* GetOsVariable(VariableListNode* self)
+  internal static unsafe TELDARAVariable* GetNodeVariable(VariableListNode* self)
   {
     return (TELDARAVariable*) (*(long*) self + 16L);
   }
@@ -1759,57 +1759,57 @@ internal static partial class Module1
     Module1.DeleteLocale((fmx.Locale*) *(long*) self);
   }
 
-  internal static unsafe void DestroyPyObject(QuadCharPtr* self)
+  internal static unsafe void DestroyQuadCharPtr(QuadCharPtr* self)
   {
     Module1.DeleteQuadChar((fmx.QuadChar*) *(long*) self);
   }
 
-  internal static unsafe fmx.QuadChar* GetPyQuadChar(QuadCharPtr* self)
+  internal static unsafe fmx.QuadChar* GetQuadChar(QuadCharPtr* self)
   {
     return (fmx.QuadChar*) *(long*) self;
   }
 
-  internal static unsafe fmx.QuadChar* GetPyQuadCharCopy(QuadCharPtr* self)
+  internal static unsafe fmx.QuadChar* GetQuadCharCopy(QuadCharPtr* self)
   {
     return (fmx.QuadChar*) *(long*) self;
   }
 
-  internal static unsafe void DestroyPzObject(LocalePtr* self)
+  internal static unsafe void DestroyLocalePtr(LocalePtr* self)
   {
     Module1.DeleteLocale((fmx.Locale*) *(long*) self);
   }
 
-  internal static unsafe fmx.Locale* GetPzLocale(LocalePtr* self)
+  internal static unsafe fmx.Locale* GetLocale(LocalePtr* self)
   {
     return (fmx.Locale*) *(long*) self;
   }
 
-  internal static unsafe void DestroyQaObject(BinaryDataPtr* self)
+  internal static unsafe void DestroyBinaryDataPtr(BinaryDataPtr* self)
   {
     Module1.DeleteBinaryData((fmx.BinaryData*) *(long*) self);
   }
 
-  internal static unsafe fmx.BinaryData* GetQaBinaryData(BinaryDataPtr* self)
+  internal static unsafe fmx.BinaryData* GetBinaryData(BinaryDataPtr* self)
   {
     return (fmx.BinaryData*) *(long*) self;
   }
 
-  internal static unsafe fmx.BinaryData* GetQaBinaryDataCopy(BinaryDataPtr* self)
+  internal static unsafe fmx.BinaryData* GetBinaryDataCopy(BinaryDataPtr* self)
   {
     return (fmx.BinaryData*) *(long*) self;
   }
 
-  internal static unsafe void DestroyQhObject(TextPtr* self)
+  internal static unsafe void DestroyTextPtr(TextPtr* self)
   {
     Module1.DeleteText((fmx.Text*) *(long*) self);
   }
 
-  internal static unsafe fmx.Text* GetQhText(TextPtr* self)
+  internal static unsafe fmx.Text* GetText(TextPtr* self)
   {
     return (fmx.Text*) *(long*) self;
   }
 
-  internal static unsafe fmx.Text* GetQhTextCopy(TextPtr* self)
+  internal static unsafe fmx.Text* GetTextCopy(TextPtr* self)
   {
     return (fmx.Text*) *(long*) self;
   }
@@ -1829,12 +1829,12 @@ internal static partial class Module1
     Module1.DeleteExprEnv((fmx.ExprEnv*) *(long*) self);
   }
 
-  internal static unsafe void DestroyQdObject(ExprEnvPtr* self)
+  internal static unsafe void DestroyExprEnvPtr(ExprEnvPtr* self)
   {
     Module1.DeleteExprEnv((fmx.ExprEnv*) *(long*) self);
   }
 
-  internal static unsafe fmx.ExprEnv* GetQdExprEnv(ExprEnvPtr* self)
+  internal static unsafe fmx.ExprEnv* GetExprEnv(ExprEnvPtr* self)
   {
     return (fmx.ExprEnv*) *(long*) self;
   }
@@ -1844,7 +1844,7 @@ internal static partial class Module1
     return (WideString*) ((long) (_Pos * 40UL) + *(long*) self);
   }
 
-  internal static unsafe WideStringVectorConstIterator* CopyIteratorToNn(WideStringVector* self, WideStringVectorConstIterator* result)
+  internal static unsafe WideStringVectorConstIterator* CopyConstIteratorTo(WideStringVector* self, WideStringVectorConstIterator* result)
   {
     *(long*) result = *(long*) self;
     return result;
@@ -2007,7 +2007,7 @@ internal static partial class Module1
 
   [DebuggerStepThrough]
   [SecuritySafeCritical]
-  internal static unsafe NativeHandleHolder* AllocateRaHandle(NativeHandleHolder* self)
+  internal static unsafe NativeHandleHolder* AllocateContextMenuHandle(NativeHandleHolder* self)
   {
     IntPtr handle = (IntPtr) GCHandle.Alloc((object) null);
     *(long*) self = (long) handle.ToPointer();
@@ -2016,7 +2016,7 @@ internal static partial class Module1
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe void FreeRaHandle(NativeHandleHolder* self)
+  internal static unsafe void FreeContextMenuHandle(NativeHandleHolder* self)
   {
     GCHandle gcHandle = (GCHandle) new IntPtr(*(long*) self);
     gcHandle.Free();
@@ -2025,14 +2025,14 @@ internal static partial class Module1
 
   [DebuggerStepThrough]
   [SecuritySafeCritical]
-  internal static unsafe NativeHandleWrapper* AllocateRbHandle(NativeHandleWrapper* self)
+  internal static unsafe NativeHandleWrapper* AllocateMenuItemHandle(NativeHandleWrapper* self)
   {
     IntPtr handle = (IntPtr) GCHandle.Alloc((object) null);
     *(long*) self = (long) handle.ToPointer();
     return self;
   }
 
-  internal static unsafe NativeHandleWrapper* AllocateRbHandleForMenuItem(NativeHandleWrapper* self, ToolStripMenuItem t)
+  internal static unsafe NativeHandleWrapper* AllocateMenuItemHandle(NativeHandleWrapper* self, ToolStripMenuItem t)
   {
     IntPtr handle = (IntPtr) GCHandle.Alloc((object) t);
     *(long*) self = (long) handle.ToPointer();
@@ -2041,7 +2041,7 @@ internal static partial class Module1
 
   [SecurityCritical]
   [DebuggerStepThrough]
-  internal static unsafe void FreeRbHandle(NativeHandleWrapper* self)
+  internal static unsafe void FreeMenuItemHandle(NativeHandleWrapper* self)
   {
     GCHandle gcHandle = (GCHandle) new IntPtr(*(long*) self);
     gcHandle.Free();
@@ -2102,7 +2102,7 @@ internal static partial class Module1
 
   [SecuritySafeCritical]
   [DebuggerStepThrough]
-  internal static unsafe FormHandle* AllocateQxHandle(FormHandle* self)
+  internal static unsafe FormHandle* AllocateFormHandle(FormHandle* self)
   {
     IntPtr handle = (IntPtr) GCHandle.Alloc((object) null);
     *(long*) self = (long) handle.ToPointer();
@@ -2111,7 +2111,7 @@ internal static partial class Module1
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe void FreeQxHandle(FormHandle* self)
+  internal static unsafe void FreeFormHandle(FormHandle* self)
   {
     GCHandle gcHandle = (GCHandle) new IntPtr(*(long*) self);
     gcHandle.Free();
@@ -2135,7 +2135,7 @@ internal static partial class Module1
 
   [DebuggerStepThrough]
   [SecuritySafeCritical]
-  internal static unsafe WinEventsHandle* AllocateQyHandle(WinEventsHandle* self)
+  internal static unsafe WinEventsHandle* AllocateWinEventsHandle(WinEventsHandle* self)
   {
     IntPtr handle = (IntPtr) GCHandle.Alloc((object) null);
     *(long*) self = (long) handle.ToPointer();
@@ -2144,7 +2144,7 @@ internal static partial class Module1
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe void FreeQyHandle(WinEventsHandle* self)
+  internal static unsafe void FreeWinEventsHandle(WinEventsHandle* self)
   {
     GCHandle gcHandle = (GCHandle) new IntPtr(*(long*) self);
     gcHandle.Free();
@@ -2168,7 +2168,7 @@ internal static partial class Module1
 
   [DebuggerStepThrough]
   [SecuritySafeCritical]
-  internal static unsafe ToolTipHandle* AllocateQzHandle(ToolTipHandle* self)
+  internal static unsafe ToolTipHandle* AllocateToolTipHandle(ToolTipHandle* self)
   {
     IntPtr handle = (IntPtr) GCHandle.Alloc((object) null);
     *(long*) self = (long) handle.ToPointer();
@@ -2177,7 +2177,7 @@ internal static partial class Module1
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe void FreeQzHandle(ToolTipHandle* self)
+  internal static unsafe void FreeToolTipHandle(ToolTipHandle* self)
   {
     GCHandle gcHandle = (GCHandle) new IntPtr(*(long*) self);
     gcHandle.Free();
@@ -2265,7 +2265,7 @@ internal static partial class Module1
     Module1.DeleteFixPt((fmx.FixPt*) *(long*) self);
   }
 
-  internal static unsafe void DestroyQgObject(FixPtPtr* self)
+  internal static unsafe void DestroyFixPtPtr(FixPtPtr* self)
   {
     Module1.DeleteFixPt((fmx.FixPt*) *(long*) self);
   }
@@ -2276,7 +2276,7 @@ internal static partial class Module1
     return result;
   }
 
-  internal static unsafe void DestroyRzObject(ImageVector* self)
+  internal static unsafe void DestroyImageVectorObject(ImageVector* self)
   {
     Module1.DestroyImageVector(self);
   }
@@ -2341,7 +2341,7 @@ internal static partial class Module1
     return Module1._pluginConfig;
   }
 
-  internal static unsafe void DestroySoObject(PluginVariablesVector* self)
+  internal static unsafe void DestroyPluginVariablesVectorObject(PluginVariablesVector* self)
   {
     Module1.DestroyPluginVariablesVector(self);
   }
@@ -2395,7 +2395,7 @@ internal static partial class Module1
     Module1.DeleteDateTime((fmx.DateTime*) *(long*) self);
   }
 
-  internal static unsafe void DestroyQfObject(DateTimePtr* self)
+  internal static unsafe void DestroyDateTimePtr(DateTimePtr* self)
   {
     Module1.DeleteDateTime((fmx.DateTime*) *(long*) self);
   }
@@ -2443,7 +2443,7 @@ internal static partial class Module1
   {
   }
 
-  internal static unsafe fmx.ExprEnv* GetQdExprEnvAlt(ExprEnvPtr* self)
+  internal static unsafe fmx.ExprEnv* GetExprEnvAlt(ExprEnvPtr* self)
   {
     return (fmx.ExprEnv*) *(long*) self;
   }
@@ -2543,17 +2543,17 @@ internal static partial class Module1
     Module1.DeleteData((fmx.Data*) *(long*) self);
   }
 
-  internal static unsafe void DestroyQeObject(DataPtr* self)
+  internal static unsafe void DestroyDataPtr(DataPtr* self)
   {
     Module1.DeleteData((fmx.Data*) *(long*) self);
   }
 
-  internal static unsafe fmx.Data* GetQeData(DataPtr* self)
+  internal static unsafe fmx.Data* GetData(DataPtr* self)
   {
     return (fmx.Data*) *(long*) self;
   }
 
-  internal static unsafe FMPScript* GetWqScript(ScriptPtr* self)
+  internal static unsafe FMPScript* GetScript(ScriptPtr* self)
   {
     return (FMPScript*) *(long*) self;
   }
@@ -2633,22 +2633,22 @@ internal static partial class Module1
     return (int) Module1.constFMAPIVersion() >= 57;
   }
 
-  internal static unsafe void DestroyQbObject(DataVectPtr* self)
+  internal static unsafe void DestroyDataVectPtr(DataVectPtr* self)
   {
     Module1.DeleteDataVect((fmx.DataVect*) *(long*) self);
   }
 
-  internal static unsafe void DestroyQcObject(RowVectPtr* self)
+  internal static unsafe void DestroyRowVectPtr(RowVectPtr* self)
   {
     Module1.DeleteRowVect((fmx.RowVect*) *(long*) self);
   }
 
-  internal static unsafe fmx.RowVect* GetQcRowVect(RowVectPtr* self)
+  internal static unsafe fmx.RowVect* GetRowVect(RowVectPtr* self)
   {
     return (fmx.RowVect*) *(long*) self;
   }
 
-  internal static unsafe fmx.RowVect* GetQcRowVectCopy(RowVectPtr* self)
+  internal static unsafe fmx.RowVect* GetRowVectCopy(RowVectPtr* self)
   {
     return (fmx.RowVect*) *(long*) self;
   }
@@ -2761,7 +2761,7 @@ internal static partial class Module1
     return self;
   }
 
-  internal static unsafe WideStringVectorConstIterator* RetreatNn(WideStringVectorConstIterator* self)
+  internal static unsafe WideStringVectorConstIterator* RetreatConstIterator(WideStringVectorConstIterator* self)
   {
     *(long*) self = *(long*) self + -40L;
     return self;
@@ -2773,12 +2773,12 @@ internal static partial class Module1
     return result;
   }
 
-  internal static unsafe void DestroyXfBuffer(FileRefBuffer* self)
+  internal static unsafe void DestroyFileRefBuffer(FileRefBuffer* self)
   {
     Module1.delete((void*) *(long*) self);
   }
 
-  internal static unsafe void FreeXgNodes(FileRefListAllocator* self, FileRefList._Node* _Ptr, ulong count)
+  internal static unsafe void FreeFileRefListNodes(FileRefListAllocator* self, FileRefList._Node* _Ptr, ulong count)
   {
     Module1.delete((void*) _Ptr);
   }
@@ -2858,7 +2858,7 @@ internal static partial class Module1
 
   [DebuggerStepThrough]
   [SecuritySafeCritical]
-  internal static unsafe SocketEventsHandle* AllocateRtHandle(SocketEventsHandle* self)
+  internal static unsafe SocketEventsHandle* AllocateSocketEventsHandle(SocketEventsHandle* self)
   {
     IntPtr handle = (IntPtr) GCHandle.Alloc((object) null);
     *(long*) self = (long) handle.ToPointer();
@@ -2867,7 +2867,7 @@ internal static partial class Module1
 
   [SecurityCritical]
   [DebuggerStepThrough]
-  internal static unsafe void FreeRtHandle(SocketEventsHandle* self)
+  internal static unsafe void FreeSocketEventsHandle(SocketEventsHandle* self)
   {
     GCHandle gcHandle = (GCHandle) new IntPtr(*(long*) self);
     gcHandle.Free();
@@ -2876,7 +2876,7 @@ internal static partial class Module1
 
   [SecuritySafeCritical]
   [DebuggerStepThrough]
-  internal static unsafe WaitHandleHolder* AllocateRuHandle(WaitHandleHolder* self)
+  internal static unsafe WaitHandleHolder* AllocateWaitHandle(WaitHandleHolder* self)
   {
     IntPtr handle = (IntPtr) GCHandle.Alloc((object) null);
     *(long*) self = (long) handle.ToPointer();
@@ -2885,7 +2885,7 @@ internal static partial class Module1
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe void FreeRuHandle(WaitHandleHolder* self)
+  internal static unsafe void FreeWaitHandle(WaitHandleHolder* self)
   {
     GCHandle gcHandle = (GCHandle) new IntPtr(*(long*) self);
     gcHandle.Free();
@@ -2894,7 +2894,7 @@ internal static partial class Module1
 
   [SecuritySafeCritical]
   [DebuggerStepThrough]
-  internal static unsafe ByteArrayHandle* AllocateRvHandle(ByteArrayHandle* self)
+  internal static unsafe ByteArrayHandle* AllocateByteBufferHandle(ByteArrayHandle* self)
   {
     IntPtr handle = (IntPtr) GCHandle.Alloc((object) null);
     *(long*) self = (long) handle.ToPointer();
@@ -2903,7 +2903,7 @@ internal static partial class Module1
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe void FreeRvHandle(ByteArrayHandle* self)
+  internal static unsafe void FreeByteBufferHandle(ByteArrayHandle* self)
   {
     GCHandle gcHandle = (GCHandle) new IntPtr(*(long*) self);
     gcHandle.Free();
@@ -2912,7 +2912,7 @@ internal static partial class Module1
 
   [SecuritySafeCritical]
   [DebuggerStepThrough]
-  internal static unsafe TcpClientHandle* AllocateRwHandle(TcpClientHandle* self)
+  internal static unsafe TcpClientHandle* AllocateTcpClientHandle(TcpClientHandle* self)
   {
     IntPtr handle = (IntPtr) GCHandle.Alloc((object) null);
     *(long*) self = (long) handle.ToPointer();
@@ -2921,7 +2921,7 @@ internal static partial class Module1
 
   [SecurityCritical]
   [DebuggerStepThrough]
-  internal static unsafe void FreeRwHandle(TcpClientHandle* self)
+  internal static unsafe void FreeTcpClientHandle(TcpClientHandle* self)
   {
     GCHandle gcHandle = (GCHandle) new IntPtr(*(long*) self);
     gcHandle.Free();
@@ -2930,7 +2930,7 @@ internal static partial class Module1
 
   [DebuggerStepThrough]
   [SecuritySafeCritical]
-  internal static unsafe UdpClientHandle* AllocateRxHandle(UdpClientHandle* self)
+  internal static unsafe UdpClientHandle* AllocateUdpClientHandle(UdpClientHandle* self)
   {
     IntPtr handle = (IntPtr) GCHandle.Alloc((object) null);
     *(long*) self = (long) handle.ToPointer();
@@ -2939,7 +2939,7 @@ internal static partial class Module1
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe void FreeRxHandle(UdpClientHandle* self)
+  internal static unsafe void FreeUdpClientHandle(UdpClientHandle* self)
   {
     GCHandle gcHandle = (GCHandle) new IntPtr(*(long*) self);
     gcHandle.Free();
@@ -2948,7 +2948,7 @@ internal static partial class Module1
 
   [SecuritySafeCritical]
   [DebuggerStepThrough]
-  internal static unsafe SslStreamHandle* AllocateRyHandle(SslStreamHandle* self)
+  internal static unsafe SslStreamHandle* AllocateSslStreamHandle(SslStreamHandle* self)
   {
     IntPtr handle = (IntPtr) GCHandle.Alloc((object) null);
     *(long*) self = (long) handle.ToPointer();
@@ -2957,14 +2957,14 @@ internal static partial class Module1
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe void FreeRyHandle(SslStreamHandle* self)
+  internal static unsafe void FreeSslStreamHandle(SslStreamHandle* self)
   {
     GCHandle gcHandle = (GCHandle) new IntPtr(*(long*) self);
     gcHandle.Free();
     *(long*) self = 0L;
   }
 
-  internal static unsafe void DestroyRkObject(CameraInfoVector* self)
+  internal static unsafe void DestroyCameraInfoVectorObject(CameraInfoVector* self)
   {
     Module1.DestroyCameraInfoVector(self);
   }
@@ -3145,25 +3145,25 @@ internal static partial class Module1
     return Module1.IsNumericCore(working, false, true, whitespaceOK, decimalOK, allowMultipleDecimals);
   }
 
-  internal static unsafe PluginVariablesIterator* CopyXuIterator(PluginVariablesStore* self, PluginVariablesIterator* result)
+  internal static unsafe PluginVariablesIterator* CopyPluginVariablesIteratorTo(PluginVariablesStore* self, PluginVariablesIterator* result)
   {
     *(long*) result = *(long*) self;
     return result;
   }
 
-  internal static unsafe PluginVariables** GetXuPluginVariables(PluginVariablesIterator* self)
+  internal static unsafe PluginVariables** GetPluginVariables(PluginVariablesIterator* self)
   {
     return (PluginVariables**) *(long*) self;
   }
 
-  internal static unsafe PluginVariablesIterator* AdvanceXu(PluginVariablesIterator* self)
+  internal static unsafe PluginVariablesIterator* AdvancePluginVariablesIterator(PluginVariablesIterator* self)
   {
     *(long*) self = *(long*) self + 8L;
     return self;
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool IsNotEqualXt(PluginVariablesConstIterator* self, PluginVariablesConstIterator* _Right)
+  internal static unsafe bool IsNotEqualPluginVariablesIterator(PluginVariablesConstIterator* self, PluginVariablesConstIterator* _Right)
   {
     return *(long*) self != *(long*) _Right;
   }
