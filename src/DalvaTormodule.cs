@@ -38,110 +38,110 @@ namespace std
 	[MiscellaneousBits(64)]
 	[DebugInfoInPDB]
 	[NativeCppClass]
-	internal struct NativeMapCore
+	internal struct NamedSubexpressionAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(NativeMapCore* A_0, NativeMapCore* A_1)
+		public unsafe static void CopyFrom(NamedSubexpressionAllocator* A_0, NamedSubexpressionAllocator* A_1)
 		{
 		}
 	}
 	[DebugInfoInPDB]
 	[MiscellaneousBits(64)]
 	[NativeCppClass]
-	internal struct NativeSetCore
+	internal struct NarrowStringAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(NativeSetCore* A_0, NativeSetCore* A_1)
+		public unsafe static void CopyFrom(NarrowStringAllocator* A_0, NarrowStringAllocator* A_1)
 		{
 		}
 	}
 	[NativeCppClass]
 	[DebugInfoInPDB]
 	[MiscellaneousBits(64)]
-	internal struct NativeQueueCore
+	internal struct IntValueAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(NativeQueueCore* A_0, NativeQueueCore* A_1)
+		public unsafe static void CopyFrom(IntValueAllocator* A_0, IntValueAllocator* A_1)
 		{
 		}
 	}
 	[NativeCppClass]
 	[DebugInfoInPDB]
 	[MiscellaneousBits(64)]
-	internal struct NativeStackCore
+	internal struct StackItemAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(NativeStackCore* A_0, NativeStackCore* A_1)
+		public unsafe static void CopyFrom(StackItemAllocator* A_0, StackItemAllocator* A_1)
 		{
 		}
 	}
 	[NativeCppClass]
 	[MiscellaneousBits(64)]
 	[DebugInfoInPDB]
-	internal struct NativeDequeCore
+	internal struct LongAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(NativeDequeCore* A_0, NativeDequeCore* A_1)
+		public unsafe static void CopyFrom(LongAllocator* A_0, LongAllocator* A_1)
 		{
 		}
 	}
 	[NativeCppClass]
 	[MiscellaneousBits(64)]
 	[DebugInfoInPDB]
-	internal struct NativeVectorCore
+	internal struct UIntAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(NativeVectorCore* A_0, NativeVectorCore* A_1)
+		public unsafe static void CopyFrom(UIntAllocator* A_0, UIntAllocator* A_1)
 		{
 		}
 	}
 	[DebugInfoInPDB]
 	[NativeCppClass]
 	[MiscellaneousBits(64)]
-	internal struct NativeStringCore
+	internal struct StringItemAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(NativeStringCore* A_0, NativeStringCore* A_1)
+		public unsafe static void CopyFrom(StringItemAllocator* A_0, StringItemAllocator* A_1)
 		{
 		}
 	}
 	[NativeCppClass]
 	[MiscellaneousBits(64)]
 	[DebugInfoInPDB]
-	internal struct NativePairCore
+	internal struct RepeatItemAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(NativePairCore* A_0, NativePairCore* A_1)
+		public unsafe static void CopyFrom(RepeatItemAllocator* A_0, RepeatItemAllocator* A_1)
 		{
 		}
 	}
 	[NativeCppClass]
 	[DebugInfoInPDB]
 	[MiscellaneousBits(64)]
-	internal struct NativeTupleCore
+	internal struct TupleItemAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(NativeTupleCore* A_0, NativeTupleCore* A_1)
+		public unsafe static void CopyFrom(TupleItemAllocator* A_0, TupleItemAllocator* A_1)
 		{
 		}
 	}
 	[DebugInfoInPDB]
 	[NativeCppClass]
 	[MiscellaneousBits(64)]
-	internal struct NativeOptionCore
+	internal struct OptionItemAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(NativeOptionCore* A_0, NativeOptionCore* A_1)
+		public unsafe static void CopyFrom(OptionItemAllocator* A_0, OptionItemAllocator* A_1)
 		{
 		}
 	}
 	[MiscellaneousBits(64)]
 	[NativeCppClass]
 	[DebugInfoInPDB]
-	internal struct NativeRefCore
+	internal struct PairValueAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(NativeRefCore* A_0, NativeRefCore* A_1)
+		public unsafe static void CopyFrom(PairValueAllocator* A_0, PairValueAllocator* A_1)
 		{
 		}
 	}
@@ -158,20 +158,20 @@ namespace std
 	[MiscellaneousBits(64)]
 	[NativeCppClass]
 	[DebugInfoInPDB]
-	internal struct NativeArrayCore
+	internal struct WideStringValueAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(NativeArrayCore* A_0, NativeArrayCore* A_1)
+		public unsafe static void CopyFrom(WideStringValueAllocator* A_0, WideStringValueAllocator* A_1)
 		{
 		}
 	}
 	[NativeCppClass]
 	[MiscellaneousBits(64)]
 	[DebugInfoInPDB]
-	internal struct NativeIteratorCore
+	internal struct MapEntryAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(NativeIteratorCore* A_0, NativeIteratorCore* A_1)
+		public unsafe static void CopyFrom(MapEntryAllocator* A_0, MapEntryAllocator* A_1)
 		{
 		}
 	}
@@ -254,20 +254,20 @@ namespace std
 	[DebugInfoInPDB]
 	[MiscellaneousBits(64)]
 	[NativeCppClass]
-	internal struct NativeLocaleCore
+	internal struct WideStringAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(NativeLocaleCore* A_0, NativeLocaleCore* A_1)
+		public unsafe static void CopyFrom(WideStringAllocator* A_0, WideStringAllocator* A_1)
 		{
 		}
 	}
 	[NativeCppClass]
 	[DebugInfoInPDB]
 	[MiscellaneousBits(64)]
-	internal struct NativeCodecCore
+	internal struct VariableAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(NativeCodecCore* A_0, NativeCodecCore* A_1)
+		public unsafe static void CopyFrom(VariableAllocator* A_0, VariableAllocator* A_1)
 		{
 		}
 	}
@@ -276,12 +276,12 @@ namespace std
 [MiscellaneousBits(65)]
 [NativeCppClass]
 [DebugInfoInPDB]
-internal struct NativeHandleRef
+internal struct FileStreamHandle
 {
 	private long handle;
 
 	[SpecialName]
-	public unsafe static void AssignHandle(NativeHandleRef* A_0, NativeHandleRef* A_1)
+	public unsafe static void AssignHandle(FileStreamHandle* A_0, FileStreamHandle* A_1)
 	{
 		GCHandle source = (GCHandle)new IntPtr(*(long*)A_1);
 		IntPtr copy = (IntPtr)GCHandle.Alloc(source.Target);
@@ -289,7 +289,7 @@ internal struct NativeHandleRef
 	}
 
 	[SpecialName]
-	public unsafe static void ReleaseHandle(NativeHandleRef* A_0)
+	public unsafe static void ReleaseHandle(FileStreamHandle* A_0)
 	{
 		Module1.FreeFileStreamHandle(A_0);
 	}
@@ -536,12 +536,12 @@ public class DWWinEvents
 [NativeCppClass]
 [MiscellaneousBits(65)]
 [DebugInfoInPDB]
-internal struct NativeHandleHolder
+internal struct ContextMenuHandle
 {
 	private long handle;
 
 	[SpecialName]
-	public unsafe static void AssignHandle(NativeHandleHolder* A_0, NativeHandleHolder* A_1)
+	public unsafe static void AssignHandle(ContextMenuHandle* A_0, ContextMenuHandle* A_1)
 	{
 		GCHandle source = (GCHandle)new IntPtr(*(long*)A_1);
 		IntPtr copy = (IntPtr)GCHandle.Alloc(source.Target);
@@ -549,7 +549,7 @@ internal struct NativeHandleHolder
 	}
 
 	[SpecialName]
-	public unsafe static void ReleaseHandle(NativeHandleHolder* A_0)
+	public unsafe static void ReleaseHandle(ContextMenuHandle* A_0)
 	{
 		Module1.FreeContextMenuHandle(A_0);
 	}
@@ -558,12 +558,12 @@ internal struct NativeHandleHolder
 [MiscellaneousBits(65)]
 [DebugInfoInPDB]
 [NativeCppClass]
-internal struct NativeHandleWrapper
+internal struct MenuItemHandle
 {
 	private long handle;
 
 	[SpecialName]
-	public unsafe static void AssignHandle(NativeHandleWrapper* A_0, NativeHandleWrapper* A_1)
+	public unsafe static void AssignHandle(MenuItemHandle* A_0, MenuItemHandle* A_1)
 	{
 		GCHandle source = (GCHandle)new IntPtr(*(long*)A_1);
 		IntPtr copy = (IntPtr)GCHandle.Alloc(source.Target);
@@ -571,7 +571,7 @@ internal struct NativeHandleWrapper
 	}
 
 	[SpecialName]
-	public unsafe static void ReleaseHandle(NativeHandleWrapper* A_0)
+	public unsafe static void ReleaseHandle(MenuItemHandle* A_0)
 	{
 		Module1.FreeMenuItemHandle(A_0);
 	}
@@ -707,50 +707,50 @@ namespace std
 	[DebugInfoInPDB]
 	[MiscellaneousBits(64)]
 	[NativeCppClass]
-	internal struct NativeLockCore
+	internal struct ImageAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(NativeLockCore* A_0, NativeLockCore* A_1)
+		public unsafe static void CopyFrom(ImageAllocator* A_0, ImageAllocator* A_1)
 		{
 		}
 	}
 	[DebugInfoInPDB]
 	[NativeCppClass]
 	[MiscellaneousBits(64)]
-	internal struct NativeTimerCore
+	internal struct PluginVariablesPointerAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(NativeTimerCore* A_0, NativeTimerCore* A_1)
+		public unsafe static void CopyFrom(PluginVariablesPointerAllocator* A_0, PluginVariablesPointerAllocator* A_1)
 		{
 		}
 	}
 	[MiscellaneousBits(64)]
 	[NativeCppClass]
 	[DebugInfoInPDB]
-	internal struct NativeFileCore
+	internal struct DebugVariablesPointerAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(NativeFileCore* A_0, NativeFileCore* A_1)
+		public unsafe static void CopyFrom(DebugVariablesPointerAllocator* A_0, DebugVariablesPointerAllocator* A_1)
 		{
 		}
 	}
 	[MiscellaneousBits(64)]
 	[DebugInfoInPDB]
 	[NativeCppClass]
-	internal struct NativeSocketCore
+	internal struct FileRefAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(NativeSocketCore* A_0, NativeSocketCore* A_1)
+		public unsafe static void CopyFrom(FileRefAllocator* A_0, FileRefAllocator* A_1)
 		{
 		}
 	}
 	[NativeCppClass]
 	[DebugInfoInPDB]
 	[MiscellaneousBits(64)]
-	internal struct NativeThreadCore
+	internal struct CameraInfoAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(NativeThreadCore* A_0, NativeThreadCore* A_1)
+		public unsafe static void CopyFrom(CameraInfoAllocator* A_0, CameraInfoAllocator* A_1)
 		{
 		}
 	}

@@ -9,7 +9,7 @@ public struct DynamicWindow
 	internal FormHandle form;
 	internal WinEventsHandle events;
 	internal ToolTipHandle toolTip;
-	internal NativeHandleHolder contextMenu;
+	internal ContextMenuHandle contextMenu;
 	internal unsafe void* mutex;
 	internal unsafe DWEvents* listener;
 	// Set while the window takes Enter itself (clsWinEvents.WindowKeyPress).

@@ -190,15 +190,15 @@ internal static partial class Module1
 
   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void ConstructIntValue(NativeQueueCore* p0, IntValue* p1, IntValue* p2);
+  internal static extern unsafe void ConstructIntValue(IntValueAllocator* p0, IntValue* p1, IntValue* p2);
 
   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void ConstructPairValue(NativeRefCore* p0, PairValue* p1, PairValue* p2);
+  internal static extern unsafe void ConstructPairValue(PairValueAllocator* p0, PairValue* p1, PairValue* p2);
 
   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void ConstructCameraInfo(NativeThreadCore* p0, DWCameraInfo* p1, DWCameraInfo* p2);
+  internal static extern unsafe void ConstructCameraInfo(CameraInfoAllocator* p0, DWCameraInfo* p1, DWCameraInfo* p2);
 
   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
@@ -214,7 +214,7 @@ internal static partial class Module1
 
   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void FillVariablesCore(TELDARAVariable* p0, int p1, TELDARAVariable* p2, NativeCodecCore* p3, long p4, _Nonscalar_ptr_iterator_tag p5);
+  internal static extern unsafe void FillVariablesCore(TELDARAVariable* p0, int p1, TELDARAVariable* p2, VariableAllocator* p3, long p4, _Nonscalar_ptr_iterator_tag p5);
 
   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
@@ -268,7 +268,7 @@ internal static partial class Module1
 
   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void ConstructWideStringHolder(NativeArrayCore* p0, WideStringValue* p1, WideStringValue* p2);
+  internal static extern unsafe void ConstructWideStringHolder(WideStringValueAllocator* p0, WideStringValue* p1, WideStringValue* p2);
 
   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]

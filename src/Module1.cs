@@ -1152,7 +1152,7 @@ internal static partial class Module1
     return self;
   }
 
-  internal static unsafe void FreeNarrowStringBlock(NativeSetCore* self, NarrowString* _Ptr, ulong count)
+  internal static unsafe void FreeNarrowStringBlock(NarrowStringAllocator* self, NarrowString* _Ptr, ulong count)
   {
     Module1.delete((void*) _Ptr);
   }
@@ -1168,7 +1168,7 @@ internal static partial class Module1
     return self;
   }
 
-  internal static unsafe void AssignNodeValue(NativeQueueCore* _Alval, IntValue* _Pdest, IntValue* _Src)
+  internal static unsafe void AssignNodeValue(IntValueAllocator* _Alval, IntValue* _Pdest, IntValue* _Src)
   {
     Module1.ConstructIntValue(_Alval, _Pdest, _Src);
   }
@@ -1178,22 +1178,22 @@ internal static partial class Module1
     Module1.DestroyException((exception*) self);
   }
 
-  internal static unsafe void FreeNamedSubexpression(NativeMapCore* self, named_subexpressions.name* _Ptr, ulong count)
+  internal static unsafe void FreeNamedSubexpression(NamedSubexpressionAllocator* self, named_subexpressions.name* _Ptr, ulong count)
   {
     Module1.delete((void*) _Ptr);
   }
 
-  internal static unsafe void FreeStackItemBlock(NativeStackCore* self, StackItem* _Ptr, ulong count)
+  internal static unsafe void FreeStackItemBlock(StackItemAllocator* self, StackItem* _Ptr, ulong count)
   {
     Module1.delete((void*) _Ptr);
   }
 
-  internal static unsafe void FreeLongBlock(NativeDequeCore* self, long* _Ptr, ulong count)
+  internal static unsafe void FreeLongBlock(LongAllocator* self, long* _Ptr, ulong count)
   {
     Module1.delete((void*) _Ptr);
   }
 
-  internal static unsafe void FreeUIntBlock(NativeVectorCore* self, uint* _Ptr, ulong count)
+  internal static unsafe void FreeUIntBlock(UIntAllocator* self, uint* _Ptr, ulong count)
   {
     Module1.delete((void*) _Ptr);
   }
@@ -1204,7 +1204,7 @@ internal static partial class Module1
     return (uint) *(int*) _Left < (uint) *(int*) _Right;
   }
 
-  internal static unsafe void FreeStringItemBlock(NativeStringCore* self, StringItem* _Ptr, ulong count)
+  internal static unsafe void FreeStringItemBlock(StringItemAllocator* self, StringItem* _Ptr, ulong count)
   {
     Module1.delete((void*) _Ptr);
   }
@@ -1248,7 +1248,7 @@ internal static partial class Module1
     return Module1.AssignWideStringCore(self, _Right);
   }
 
-  internal static unsafe void FreeRepeatItemBlock(NativePairCore* self, RepeatItem* _Ptr, ulong count)
+  internal static unsafe void FreeRepeatItemBlock(RepeatItemAllocator* self, RepeatItem* _Ptr, ulong count)
   {
     Module1.delete((void*) _Ptr);
   }
@@ -1273,12 +1273,12 @@ internal static partial class Module1
     Module1.DestroyMatchResults(self);
   }
 
-  internal static unsafe void FreeTupleItemBlock(NativeTupleCore* self, TupleItem* _Ptr, ulong count)
+  internal static unsafe void FreeTupleItemBlock(TupleItemAllocator* self, TupleItem* _Ptr, ulong count)
   {
     Module1.delete((void*) _Ptr);
   }
 
-  internal static unsafe void FreeOptionItemBlock(NativeOptionCore* self, OptionItem* _Ptr, ulong count)
+  internal static unsafe void FreeOptionItemBlock(OptionItemAllocator* self, OptionItem* _Ptr, ulong count)
   {
     Module1.delete((void*) _Ptr);
   }
@@ -1487,7 +1487,7 @@ internal static partial class Module1
     return -1;
   }
 
-  internal static unsafe void DestroyMapEntryAt(NativeIteratorCore* _Alval, MapEntry* _Pdest)
+  internal static unsafe void DestroyMapEntryAt(MapEntryAllocator* _Alval, MapEntry* _Pdest)
   {
     Module1.DestroyMapEntry((MapEntryBase*) _Pdest);
   }
@@ -1498,7 +1498,7 @@ internal static partial class Module1
     return self;
   }
 
-  internal static unsafe void AssignPairValue(NativeRefCore* _Alval, PairValue* _Pdest, PairValue* _Src)
+  internal static unsafe void AssignPairValue(PairValueAllocator* _Alval, PairValue* _Pdest, PairValue* _Src)
   {
     Module1.ConstructPairValue(_Alval, _Pdest, _Src);
   }
@@ -1527,7 +1527,7 @@ internal static partial class Module1
     Module1.delete((void*) x);
   }
 
-  internal static unsafe void AssignWideStringValue(NativeArrayCore* _Alval, WideStringValue* _Pdest, WideStringValue* _Src)
+  internal static unsafe void AssignWideStringValue(WideStringValueAllocator* _Alval, WideStringValue* _Pdest, WideStringValue* _Src)
   {
     Module1.ConstructWideStringHolder(_Alval, _Pdest, _Src);
   }
@@ -1612,7 +1612,7 @@ internal static partial class Module1
     return (FunctionDebug*) *(long*) self;
   }
 
-  internal static unsafe void FreeStringBlock(NativeLocaleCore* self, WideString* _Ptr, ulong count)
+  internal static unsafe void FreeStringBlock(WideStringAllocator* self, WideString* _Ptr, ulong count)
   {
     Module1.delete((void*) _Ptr);
   }
@@ -2007,7 +2007,7 @@ internal static partial class Module1
 
   [DebuggerStepThrough]
   [SecuritySafeCritical]
-  internal static unsafe NativeHandleHolder* AllocateContextMenuHandle(NativeHandleHolder* self)
+  internal static unsafe ContextMenuHandle* AllocateContextMenuHandle(ContextMenuHandle* self)
   {
     IntPtr handle = (IntPtr) GCHandle.Alloc((object) null);
     *(long*) self = (long) handle.ToPointer();
@@ -2016,7 +2016,7 @@ internal static partial class Module1
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe void FreeContextMenuHandle(NativeHandleHolder* self)
+  internal static unsafe void FreeContextMenuHandle(ContextMenuHandle* self)
   {
     GCHandle gcHandle = (GCHandle) new IntPtr(*(long*) self);
     gcHandle.Free();
@@ -2025,14 +2025,14 @@ internal static partial class Module1
 
   [DebuggerStepThrough]
   [SecuritySafeCritical]
-  internal static unsafe NativeHandleWrapper* AllocateMenuItemHandle(NativeHandleWrapper* self)
+  internal static unsafe MenuItemHandle* AllocateMenuItemHandle(MenuItemHandle* self)
   {
     IntPtr handle = (IntPtr) GCHandle.Alloc((object) null);
     *(long*) self = (long) handle.ToPointer();
     return self;
   }
 
-  internal static unsafe NativeHandleWrapper* AllocateMenuItemHandle(NativeHandleWrapper* self, ToolStripMenuItem t)
+  internal static unsafe MenuItemHandle* AllocateMenuItemHandle(MenuItemHandle* self, ToolStripMenuItem t)
   {
     IntPtr handle = (IntPtr) GCHandle.Alloc((object) t);
     *(long*) self = (long) handle.ToPointer();
@@ -2041,7 +2041,7 @@ internal static partial class Module1
 
   [SecurityCritical]
   [DebuggerStepThrough]
-  internal static unsafe void FreeMenuItemHandle(NativeHandleWrapper* self)
+  internal static unsafe void FreeMenuItemHandle(MenuItemHandle* self)
   {
     GCHandle gcHandle = (GCHandle) new IntPtr(*(long*) self);
     gcHandle.Free();
@@ -2049,13 +2049,13 @@ internal static partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe ContextMenuStrip GetContextMenuFromHandle(NativeHandleHolder* self)
+  internal static unsafe ContextMenuStrip GetContextMenuFromHandle(ContextMenuHandle* self)
   {
     return (ContextMenuStrip) ((GCHandle) new IntPtr(*(long*) self)).Target;
   }
 
   [SecuritySafeCritical]
-  internal static unsafe ToolStripMenuItem GetMenuItemFromHandle(NativeHandleWrapper* self)
+  internal static unsafe ToolStripMenuItem GetMenuItemFromHandle(MenuItemHandle* self)
   {
     return (ToolStripMenuItem) ((GCHandle) new IntPtr(*(long*) self)).Target;
   }
@@ -2200,7 +2200,7 @@ internal static partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe ContextMenuStrip GetContextMenuFromHandleAlt(NativeHandleHolder* self)
+  internal static unsafe ContextMenuStrip GetContextMenuFromHandleAlt(ContextMenuHandle* self)
   {
     return (ContextMenuStrip) ((GCHandle) new IntPtr(*(long*) self)).Target;
   }
@@ -2286,12 +2286,12 @@ internal static partial class Module1
     return (Magick.Image*) ((long) (_Pos * 16UL) + *(long*) self);
   }
 
-  internal static unsafe void FreeImageBlock(NativeLockCore* self, Magick.Image* _Ptr, ulong count)
+  internal static unsafe void FreeImageBlock(ImageAllocator* self, Magick.Image* _Ptr, ulong count)
   {
     Module1.delete((void*) _Ptr);
   }
 
-  internal static unsafe void AssignImageAt(NativeLockCore* _Alval, Magick.Image* _Pdest, Magick.Image* _Src)
+  internal static unsafe void AssignImageAt(ImageAllocator* _Alval, Magick.Image* _Pdest, Magick.Image* _Src)
   {
     Magick.Image* original = _Pdest;
     bool done = false;
@@ -2347,7 +2347,7 @@ internal static partial class Module1
   }
 
   internal static unsafe void FreePluginVariablesBlock(
-    NativeTimerCore* self,
+    PluginVariablesPointerAllocator* self,
     PluginVariables** _Ptr,
     ulong count)
   {
@@ -2449,7 +2449,7 @@ internal static partial class Module1
   }
 
   internal static unsafe void FreeDebugVariablesBlock(
-    NativeFileCore* self,
+    DebugVariablesPointerAllocator* self,
     DebugVariables** _Ptr,
     ulong count)
   {
@@ -2461,7 +2461,7 @@ internal static partial class Module1
     return Module1.AppendWideStringCore(self, 1UL, _Ch);
   }
 
-  internal static unsafe void AssignVariableWithCleanup(NativeCodecCore* _Alval, TELDARAVariable* _Pdest, TELDARAVariable* _Src)
+  internal static unsafe void AssignVariableWithCleanup(VariableAllocator* _Alval, TELDARAVariable* _Pdest, TELDARAVariable* _Src)
   {
     TELDARAVariable* original = _Pdest;
     void* place = (void*) _Pdest;
@@ -2489,12 +2489,12 @@ internal static partial class Module1
     TELDARAVariable* _First,
     int _Count,
     TELDARAVariable* _Pval,
-    NativeCodecCore* _Al)
+    VariableAllocator* _Al)
   {
     Module1.FillVariablesCore(_First, _Count, _Pval, _Al, 0L, default(_Nonscalar_ptr_iterator_tag));
   }
 
-  internal static unsafe void AssignVariable(NativeCodecCore* _Alval, TELDARAVariable* _Pdest, TELDARAVariable* _Src)
+  internal static unsafe void AssignVariable(VariableAllocator* _Alval, TELDARAVariable* _Pdest, TELDARAVariable* _Src)
   {
     TELDARAVariable* original = _Pdest;
     bool done = false;
@@ -2784,7 +2784,7 @@ internal static partial class Module1
   }
 
   internal static unsafe void AssignFileRef(
-    NativeSocketCore* _Alval,
+    FileRefAllocator* _Alval,
     TELDARAFileRef* _Pdest,
     TELDARAFileRef* _Src)
   {
@@ -2812,14 +2812,14 @@ internal static partial class Module1
 
   [SecuritySafeCritical]
   [DebuggerStepThrough]
-  internal static unsafe NativeHandleRef* AllocateFileStreamHandle(NativeHandleRef* self)
+  internal static unsafe FileStreamHandle* AllocateFileStreamHandle(FileStreamHandle* self)
   {
     IntPtr handle = (IntPtr) GCHandle.Alloc((object) null);
     *(long*) self = (long) handle.ToPointer();
     return self;
   }
 
-  internal static unsafe NativeHandleRef* SetFileStreamHandle(NativeHandleRef* self, FileStream t)
+  internal static unsafe FileStreamHandle* SetFileStreamHandle(FileStreamHandle* self, FileStream t)
   {
     IntPtr handle = (IntPtr) GCHandle.Alloc((object) t);
     *(long*) self = (long) handle.ToPointer();
@@ -2828,7 +2828,7 @@ internal static partial class Module1
 
   [SecurityCritical]
   [DebuggerStepThrough]
-  internal static unsafe void FreeFileStreamHandle(NativeHandleRef* self)
+  internal static unsafe void FreeFileStreamHandle(FileStreamHandle* self)
   {
     GCHandle gcHandle = (GCHandle) new IntPtr(*(long*) self);
     gcHandle.Free();
@@ -2836,13 +2836,13 @@ internal static partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe FileStream GetFileStreamFromHandle(NativeHandleRef* self)
+  internal static unsafe FileStream GetFileStreamFromHandle(FileStreamHandle* self)
   {
     return (FileStream) ((GCHandle) new IntPtr(*(long*) self)).Target;
   }
 
   [SecuritySafeCritical]
-  internal static unsafe FileStream GetFileStreamFromHandleAlt(NativeHandleRef* self)
+  internal static unsafe FileStream GetFileStreamFromHandleAlt(FileStreamHandle* self)
   {
     return (FileStream) ((GCHandle) new IntPtr(*(long*) self)).Target;
   }
@@ -2969,12 +2969,12 @@ internal static partial class Module1
     Module1.DestroyCameraInfoVector(self);
   }
 
-  internal static unsafe void FreeCameraInfoBlock(NativeThreadCore* self, DWCameraInfo* _Ptr, ulong count)
+  internal static unsafe void FreeCameraInfoBlock(CameraInfoAllocator* self, DWCameraInfo* _Ptr, ulong count)
   {
     Module1.delete((void*) _Ptr);
   }
 
-  internal static unsafe void AssignCameraInfo(NativeThreadCore* _Alval, DWCameraInfo* _Pdest, DWCameraInfo* _Src)
+  internal static unsafe void AssignCameraInfo(CameraInfoAllocator* _Alval, DWCameraInfo* _Pdest, DWCameraInfo* _Src)
   {
     Module1.ConstructCameraInfo(_Alval, _Pdest, _Src);
   }
