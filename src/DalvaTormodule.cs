@@ -755,7 +755,7 @@ namespace std
 		}
 	}
 }
-namespace o
+namespace CrtImplementationDetails
 {
 	[Serializable]
 	internal class ModuleLoadException : Exception

@@ -23,7 +23,7 @@ internal static partial class Module1
   [ModuleInitializer]
   internal static unsafe void ModuleConstructor()
   {
-    o.LanguageSupport languageSupport;
+    CrtImplementationDetails.LanguageSupport languageSupport;
     Module1.AllocateModuleSupport(&languageSupport);
     try
     {
@@ -35,7 +35,7 @@ internal static partial class Module1
     }
   }
 
-  internal static unsafe void InitializeModuleSupportCore(o.LanguageSupport* self)
+  internal static unsafe void InitializeModuleSupportCore(CrtImplementationDetails.LanguageSupport* self)
   {
     Module1._initatexit_m();
     Module1._initatexit_app_domain();

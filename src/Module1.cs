@@ -26,19 +26,19 @@ internal static partial class Module1
   [FixedAddressValueType]
   internal static FrameCacheRecord FrameCacheBackup;
   [FixedAddressValueType]
-  internal static o.Progress.State ShutdownState;
+  internal static CrtImplementationDetails.Progress.State ShutdownState;
   [FixedAddressValueType]
   internal static bool IsInitialized;
   [FixedAddressValueType]
-  internal static o.Progress.State ThreadState;
+  internal static CrtImplementationDetails.Progress.State ThreadState;
   [FixedAddressValueType]
-  internal static o.Progress.State ProcessState;
+  internal static CrtImplementationDetails.Progress.State ProcessState;
   [FixedAddressValueType]
   internal static int ExitFlag;
   [FixedAddressValueType]
   internal static int ExitRequests;
   [FixedAddressValueType]
-  internal static o.Progress.State LoadState;
+  internal static CrtImplementationDetails.Progress.State LoadState;
   [FixedAddressValueType]
   internal static ulong __exit_list_size_app_domain;
   [FixedAddressValueType]
@@ -3180,22 +3180,22 @@ internal static partial class Module1
 
   internal static void ThrowModuleHandlerException(Exception innerException, Exception nestedException)
   {
-    throw new o.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+    throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
   }
 
   internal static void ThrowModuleLoadException(string errorMessage)
   {
-    throw new o.ModuleLoadException(errorMessage);
+    throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
   }
 
   internal static void ThrowModuleLoadExceptionWithInner(string errorMessage, Exception innerException)
   {
-    throw new o.ModuleLoadException(errorMessage, innerException);
+    throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
   }
 
   internal static void RegisterModuleUninitializer(EventHandler handler)
   {
-    o.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+    CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
   }
 
   [SecuritySafeCritical]
@@ -3221,16 +3221,16 @@ internal static partial class Module1
 
   internal static void ResetIsInitialized() => Module1.IsInitialized = false;
 
-  internal static void ResetShutdownState() => Module1.ShutdownState = o.Progress.State.NotStarted;
+  internal static void ResetShutdownState() => Module1.ShutdownState = CrtImplementationDetails.Progress.State.NotStarted;
 
-  internal static void ResetProcessState() => Module1.ProcessState = o.Progress.State.NotStarted;
+  internal static void ResetProcessState() => Module1.ProcessState = CrtImplementationDetails.Progress.State.NotStarted;
 
-  internal static void ResetLoadState() => Module1.LoadState = o.Progress.State.NotStarted;
+  internal static void ResetLoadState() => Module1.LoadState = CrtImplementationDetails.Progress.State.NotStarted;
 
-  internal static void ResetThreadState() => Module1.ThreadState = o.Progress.State.NotStarted;
+  internal static void ResetThreadState() => Module1.ThreadState = CrtImplementationDetails.Progress.State.NotStarted;
 
   [SecurityCritical]
-  internal static unsafe void InitializeDefaultAppDomain(o.LanguageSupport* self)
+  internal static unsafe void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* self)
   {
     Module1.SetLoadErrorMessage((LoadErrorHandle*) self, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
     Module1.InitializeDefaultAppDomainCore();
@@ -3238,7 +3238,7 @@ internal static partial class Module1
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe void RegisterUnloadEvents(o.LanguageSupport* self)
+  internal static unsafe void RegisterUnloadEvents(CrtImplementationDetails.LanguageSupport* self)
   {
     Module1.SetLoadErrorMessage((LoadErrorHandle*) self, "The C++ module failed to load during registration for the unload events.\n");
     Module1.RegisterModuleUninitializer(new EventHandler(Module1.OnModuleUnload));
@@ -3279,7 +3279,7 @@ internal static partial class Module1
   [SecurityCritical]
   [DebuggerStepThrough]
   [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-  internal static unsafe void ReleaseModuleSupport(o.LanguageSupport* self, Exception innerException)
+  internal static unsafe void ReleaseModuleSupport(CrtImplementationDetails.LanguageSupport* self, Exception innerException)
   {
     try
     {
@@ -3300,14 +3300,14 @@ internal static partial class Module1
   }
 
   [SecurityCritical]
-  internal static unsafe o.LanguageSupport* AllocateModuleSupport(o.LanguageSupport* self)
+  internal static unsafe CrtImplementationDetails.LanguageSupport* AllocateModuleSupport(CrtImplementationDetails.LanguageSupport* self)
   {
     Module1.AllocateLoadErrorHandle((LoadErrorHandle*) self);
     return self;
   }
 
   [SecurityCritical]
-  internal static unsafe void FreeModuleSupport(o.LanguageSupport* self)
+  internal static unsafe void FreeModuleSupport(CrtImplementationDetails.LanguageSupport* self)
   {
     Module1.FreeLoadErrorHandle((LoadErrorHandle*) self);
   }
@@ -3315,7 +3315,7 @@ internal static partial class Module1
   [SecurityCritical]
   [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
   [DebuggerStepThrough]
-  internal static unsafe void LoadModuleSupport(o.LanguageSupport* self)
+  internal static unsafe void LoadModuleSupport(CrtImplementationDetails.LanguageSupport* self)
   {
     bool referenced = false;
     RuntimeHelpers.PrepareConstrainedRegions();
@@ -3519,7 +3519,7 @@ internal static partial class Module1
   [DebuggerStepThrough]
   internal static ModuleHandle GetThisModuleHandle()
   {
-    return typeof (o.ThisModule).Module.ModuleHandle;
+    return typeof (CrtImplementationDetails.ThisModule).Module.ModuleHandle;
   }
 
   [SecurityCritical]

@@ -242,7 +242,7 @@ namespace winapi
 	[NativeCppClass] internal struct FILETIME { }
 }
 
-namespace o
+namespace CrtImplementationDetails
 {
 	// The C++/CLI start's LanguageSupport: its load-error message is held through the handle at its start.
 	[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct LanguageSupport { private long handle; }

@@ -97,11 +97,11 @@ public unsafe class StartupTests
     Exception failure = Assert.ThrowsAny<Exception>(() => domain.DoCallBack(Start));
     AppDomain.Unload(domain);
     Directory.Delete(folder, true);
-    o.ModuleLoadException loadFailure = Assert.IsType<o.ModuleLoadException>(failure.InnerException);
+    CrtImplementationDetails.ModuleLoadException loadFailure = Assert.IsType<CrtImplementationDetails.ModuleLoadException>(failure.InnerException);
     Assert.Equal("The C++ module failed to load.\n", loadFailure.Message);
     Assert.IsType<DllNotFoundException>(loadFailure.InnerException);
 
-    string text = new o.ModuleLoadExceptionHandlerException("nested", new InvalidOperationException("primary"), new ArgumentException("second")).ToString();
+    string text = new CrtImplementationDetails.ModuleLoadExceptionHandlerException("nested", new InvalidOperationException("primary"), new ArgumentException("second")).ToString();
     Assert.Contains("--- Start of primary exception ---\nSystem.InvalidOperationException: primary", text);
     Assert.Contains("--- Start of nested exception ---\nSystem.ArgumentException: second", text);
   }
