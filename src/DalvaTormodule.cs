@@ -21,7 +21,7 @@ namespace std
 	internal struct NativeBufferCore
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(NativeBufferCore* A_0, NativeBufferCore* A_1)
+		public unsafe static void CopyFrom(NativeBufferCore* self, NativeBufferCore* _Right)
 		{
 		}
 	}
@@ -31,7 +31,7 @@ namespace std
 	internal struct NativeListCore
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(NativeListCore* A_0, NativeListCore* A_1)
+		public unsafe static void CopyFrom(NativeListCore* self, NativeListCore* _Right)
 		{
 		}
 	}
@@ -41,7 +41,7 @@ namespace std
 	internal struct NamedSubexpressionAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(NamedSubexpressionAllocator* A_0, NamedSubexpressionAllocator* A_1)
+		public unsafe static void CopyFrom(NamedSubexpressionAllocator* self, NamedSubexpressionAllocator* _Right)
 		{
 		}
 	}
@@ -51,7 +51,7 @@ namespace std
 	internal struct NarrowStringAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(NarrowStringAllocator* A_0, NarrowStringAllocator* A_1)
+		public unsafe static void CopyFrom(NarrowStringAllocator* self, NarrowStringAllocator* _Right)
 		{
 		}
 	}
@@ -61,7 +61,7 @@ namespace std
 	internal struct IntValueAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(IntValueAllocator* A_0, IntValueAllocator* A_1)
+		public unsafe static void CopyFrom(IntValueAllocator* self, IntValueAllocator* _Right)
 		{
 		}
 	}
@@ -71,7 +71,7 @@ namespace std
 	internal struct StackItemAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(StackItemAllocator* A_0, StackItemAllocator* A_1)
+		public unsafe static void CopyFrom(StackItemAllocator* self, StackItemAllocator* _Right)
 		{
 		}
 	}
@@ -81,7 +81,7 @@ namespace std
 	internal struct LongAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(LongAllocator* A_0, LongAllocator* A_1)
+		public unsafe static void CopyFrom(LongAllocator* self, LongAllocator* _Right)
 		{
 		}
 	}
@@ -91,7 +91,7 @@ namespace std
 	internal struct UIntAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(UIntAllocator* A_0, UIntAllocator* A_1)
+		public unsafe static void CopyFrom(UIntAllocator* self, UIntAllocator* _Right)
 		{
 		}
 	}
@@ -101,7 +101,7 @@ namespace std
 	internal struct StringItemAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(StringItemAllocator* A_0, StringItemAllocator* A_1)
+		public unsafe static void CopyFrom(StringItemAllocator* self, StringItemAllocator* _Right)
 		{
 		}
 	}
@@ -111,7 +111,7 @@ namespace std
 	internal struct RepeatItemAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(RepeatItemAllocator* A_0, RepeatItemAllocator* A_1)
+		public unsafe static void CopyFrom(RepeatItemAllocator* self, RepeatItemAllocator* _Right)
 		{
 		}
 	}
@@ -121,7 +121,7 @@ namespace std
 	internal struct TupleItemAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(TupleItemAllocator* A_0, TupleItemAllocator* A_1)
+		public unsafe static void CopyFrom(TupleItemAllocator* self, TupleItemAllocator* _Right)
 		{
 		}
 	}
@@ -131,7 +131,7 @@ namespace std
 	internal struct OptionItemAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(OptionItemAllocator* A_0, OptionItemAllocator* A_1)
+		public unsafe static void CopyFrom(OptionItemAllocator* self, OptionItemAllocator* _Right)
 		{
 		}
 	}
@@ -141,7 +141,7 @@ namespace std
 	internal struct PairValueAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(PairValueAllocator* A_0, PairValueAllocator* A_1)
+		public unsafe static void CopyFrom(PairValueAllocator* self, PairValueAllocator* _Right)
 		{
 		}
 	}
@@ -151,7 +151,7 @@ namespace std
 	internal struct NativeSpanCore
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(NativeSpanCore* A_0, NativeSpanCore* A_1)
+		public unsafe static void CopyFrom(NativeSpanCore* self, NativeSpanCore* _Right)
 		{
 		}
 	}
@@ -161,7 +161,7 @@ namespace std
 	internal struct WideStringValueAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(WideStringValueAllocator* A_0, WideStringValueAllocator* A_1)
+		public unsafe static void CopyFrom(WideStringValueAllocator* self, WideStringValueAllocator* _Right)
 		{
 		}
 	}
@@ -171,7 +171,7 @@ namespace std
 	internal struct MapEntryAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(MapEntryAllocator* A_0, MapEntryAllocator* A_1)
+		public unsafe static void CopyFrom(MapEntryAllocator* self, MapEntryAllocator* _Right)
 		{
 		}
 	}
@@ -181,7 +181,7 @@ namespace std
 	internal struct NativeAllocCore
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(NativeAllocCore* A_0, NativeAllocCore* A_1)
+		public unsafe static void CopyFrom(NativeAllocCore* self, NativeAllocCore* _Right)
 		{
 		}
 	}
@@ -196,15 +196,15 @@ internal struct string_NameCompare_Equal
 	private long data;
 
 	[SpecialName]
-	public unsafe static void Assign(string_NameCompare_Equal* A_0, string_NameCompare_Equal* A_1)
+	public unsafe static void Assign(string_NameCompare_Equal* self, string_NameCompare_Equal* _Right)
 	{
-		Module1.AssignNameCompare(A_0, A_1);
+		Module1.AssignNameCompare(self, _Right);
 	}
 
 	[SpecialName]
-	public unsafe static void Destroy(string_NameCompare_Equal* A_0)
+	public unsafe static void Destroy(string_NameCompare_Equal* self)
 	{
-		Module1.DestroyNameCompare(A_0);
+		Module1.DestroyNameCompare(self);
 	}
 }
 [DebugInfoInPDB]
@@ -217,15 +217,15 @@ internal struct string_CaseInsensitiveCompare_Equal
 	private long data;
 
 	[SpecialName]
-	public unsafe static void Assign(string_CaseInsensitiveCompare_Equal* A_0, string_CaseInsensitiveCompare_Equal* A_1)
+	public unsafe static void Assign(string_CaseInsensitiveCompare_Equal* self, string_CaseInsensitiveCompare_Equal* _Right)
 	{
-		Module1.AssignCaseInsensitiveCompare(A_0, A_1);
+		Module1.AssignCaseInsensitiveCompare(self, _Right);
 	}
 
 	[SpecialName]
-	public unsafe static void Destroy(string_CaseInsensitiveCompare_Equal* A_0)
+	public unsafe static void Destroy(string_CaseInsensitiveCompare_Equal* self)
 	{
-		Module1.DestroyCaseInsensitiveCompare(A_0);
+		Module1.DestroyCaseInsensitiveCompare(self);
 	}
 }
 [NativeCppClass]
@@ -238,15 +238,15 @@ internal struct string_CaseInsensitiveNameCompare_Equal
 	private long data;
 
 	[SpecialName]
-	public unsafe static void Assign(string_CaseInsensitiveNameCompare_Equal* A_0, string_CaseInsensitiveNameCompare_Equal* A_1)
+	public unsafe static void Assign(string_CaseInsensitiveNameCompare_Equal* self, string_CaseInsensitiveNameCompare_Equal* _Right)
 	{
-		Module1.AssignCaseInsensitiveNameCompare(A_0, A_1);
+		Module1.AssignCaseInsensitiveNameCompare(self, _Right);
 	}
 
 	[SpecialName]
-	public unsafe static void Destroy(string_CaseInsensitiveNameCompare_Equal* A_0)
+	public unsafe static void Destroy(string_CaseInsensitiveNameCompare_Equal* self)
 	{
-		Module1.DestroyCaseInsensitiveNameCompare(A_0);
+		Module1.DestroyCaseInsensitiveNameCompare(self);
 	}
 }
 namespace std
@@ -257,7 +257,7 @@ namespace std
 	internal struct WideStringAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(WideStringAllocator* A_0, WideStringAllocator* A_1)
+		public unsafe static void CopyFrom(WideStringAllocator* self, WideStringAllocator* _Right)
 		{
 		}
 	}
@@ -267,7 +267,7 @@ namespace std
 	internal struct VariableAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(VariableAllocator* A_0, VariableAllocator* A_1)
+		public unsafe static void CopyFrom(VariableAllocator* self, VariableAllocator* _Right)
 		{
 		}
 	}
@@ -281,17 +281,17 @@ internal struct FileStreamHandle
 	private long handle;
 
 	[SpecialName]
-	public unsafe static void AssignHandle(FileStreamHandle* A_0, FileStreamHandle* A_1)
+	public unsafe static void AssignHandle(FileStreamHandle* self, FileStreamHandle* _Right)
 	{
-		GCHandle source = (GCHandle)new IntPtr(*(long*)A_1);
+		GCHandle source = (GCHandle)new IntPtr(*(long*)_Right);
 		IntPtr copy = (IntPtr)GCHandle.Alloc(source.Target);
-		*(long*)A_0 = copy.ToInt64();
+		*(long*)self = copy.ToInt64();
 	}
 
 	[SpecialName]
-	public unsafe static void ReleaseHandle(FileStreamHandle* A_0)
+	public unsafe static void ReleaseHandle(FileStreamHandle* self)
 	{
-		Module1.FreeFileStreamHandle(A_0);
+		Module1.FreeFileStreamHandle(self);
 	}
 }
 public class DWWinEvents
@@ -541,17 +541,17 @@ internal struct ContextMenuHandle
 	private long handle;
 
 	[SpecialName]
-	public unsafe static void AssignHandle(ContextMenuHandle* A_0, ContextMenuHandle* A_1)
+	public unsafe static void AssignHandle(ContextMenuHandle* self, ContextMenuHandle* _Right)
 	{
-		GCHandle source = (GCHandle)new IntPtr(*(long*)A_1);
+		GCHandle source = (GCHandle)new IntPtr(*(long*)_Right);
 		IntPtr copy = (IntPtr)GCHandle.Alloc(source.Target);
-		*(long*)A_0 = copy.ToInt64();
+		*(long*)self = copy.ToInt64();
 	}
 
 	[SpecialName]
-	public unsafe static void ReleaseHandle(ContextMenuHandle* A_0)
+	public unsafe static void ReleaseHandle(ContextMenuHandle* self)
 	{
-		Module1.FreeContextMenuHandle(A_0);
+		Module1.FreeContextMenuHandle(self);
 	}
 }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -563,17 +563,17 @@ internal struct MenuItemHandle
 	private long handle;
 
 	[SpecialName]
-	public unsafe static void AssignHandle(MenuItemHandle* A_0, MenuItemHandle* A_1)
+	public unsafe static void AssignHandle(MenuItemHandle* self, MenuItemHandle* _Right)
 	{
-		GCHandle source = (GCHandle)new IntPtr(*(long*)A_1);
+		GCHandle source = (GCHandle)new IntPtr(*(long*)_Right);
 		IntPtr copy = (IntPtr)GCHandle.Alloc(source.Target);
-		*(long*)A_0 = copy.ToInt64();
+		*(long*)self = copy.ToInt64();
 	}
 
 	[SpecialName]
-	public unsafe static void ReleaseHandle(MenuItemHandle* A_0)
+	public unsafe static void ReleaseHandle(MenuItemHandle* self)
 	{
-		Module1.FreeMenuItemHandle(A_0);
+		Module1.FreeMenuItemHandle(self);
 	}
 }
 public class MySeparator : Control
@@ -710,7 +710,7 @@ namespace std
 	internal struct ImageAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(ImageAllocator* A_0, ImageAllocator* A_1)
+		public unsafe static void CopyFrom(ImageAllocator* self, ImageAllocator* _Right)
 		{
 		}
 	}
@@ -720,7 +720,7 @@ namespace std
 	internal struct PluginVariablesPointerAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(PluginVariablesPointerAllocator* A_0, PluginVariablesPointerAllocator* A_1)
+		public unsafe static void CopyFrom(PluginVariablesPointerAllocator* self, PluginVariablesPointerAllocator* _Right)
 		{
 		}
 	}
@@ -730,7 +730,7 @@ namespace std
 	internal struct DebugVariablesPointerAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(DebugVariablesPointerAllocator* A_0, DebugVariablesPointerAllocator* A_1)
+		public unsafe static void CopyFrom(DebugVariablesPointerAllocator* self, DebugVariablesPointerAllocator* _Right)
 		{
 		}
 	}
@@ -740,7 +740,7 @@ namespace std
 	internal struct FileRefAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(FileRefAllocator* A_0, FileRefAllocator* A_1)
+		public unsafe static void CopyFrom(FileRefAllocator* self, FileRefAllocator* _Right)
 		{
 		}
 	}
@@ -750,7 +750,7 @@ namespace std
 	internal struct CameraInfoAllocator
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(CameraInfoAllocator* A_0, CameraInfoAllocator* A_1)
+		public unsafe static void CopyFrom(CameraInfoAllocator* self, CameraInfoAllocator* _Right)
 		{
 		}
 	}
