@@ -863,7 +863,7 @@ namespace CrtImplementationDetails
 		public override void GetObjectData(SerializationInfo info, StreamingContext context)
 		{
 			base.GetObjectData(info, context);
-			info.AddValue("NestedException", (object)NestedException, typeof(Exception));
+			info.AddValue("NestedException", NestedException, typeof(Exception));
 		}
 	}
 	internal class ModuleUninitializer : Stack

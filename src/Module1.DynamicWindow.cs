@@ -59,12 +59,12 @@ internal static partial class Module1
   {
     WideString menuText = default (WideString);
     WideString itemText = default (WideString);
-    Module1.SetStringText((void*) &menuText, menu.Text);
-    Module1.SetStringText((void*) &itemText, menuItem.Text);
+    Module1.SetStringText(&menuText, menu.Text);
+    Module1.SetStringText(&itemText, menuItem.Text);
     int objectID = menu.Tag is int ? (int) menu.Tag : 0;
     ((delegate*<DWEvents*, int, WideString*, WideString*, void>) self->listener->vtable[2])(self->listener, objectID, &menuText, &itemText);
-    Module1.FreeStringText((void*) &menuText);
-    Module1.FreeStringText((void*) &itemText);
+    Module1.FreeStringText(&menuText);
+    Module1.FreeStringText(&itemText);
   }
 
   internal static unsafe void ButtonClicked(DynamicWindow* self, int objectID)
@@ -86,9 +86,9 @@ internal static partial class Module1
   internal static unsafe void NotifyControlText(DynamicWindow* self, int objectID)
   {
     WideString text = default (WideString);
-    Module1.SetStringText((void*) &text, Module1.FindControlByObjectId(self, Module1.GetFormFromHandle(&self->form), objectID).Text);
+    Module1.SetStringText(&text, Module1.FindControlByObjectId(self, Module1.GetFormFromHandle(&self->form), objectID).Text);
     ((delegate*<DWEvents*, int, WideString*, void>) self->listener->vtable[5])(self->listener, objectID, &text);
-    Module1.FreeStringText((void*) &text);
+    Module1.FreeStringText(&text);
   }
 
   internal static unsafe void EditEntered(DynamicWindow* self, int objectID)
@@ -107,7 +107,7 @@ internal static partial class Module1
   {
     ((delegate*<DWEvents*, int, void>) self->listener->vtable[8])(self->listener, objectID);
     ContextMenuStrip menu = Module1.GetContextMenuFromHandle(&self->contextMenu);
-    menu.Tag = (object) objectID;
+    menu.Tag = objectID;
     menu.Show(Module1.FindControlByObjectId(self, Module1.GetFormFromHandle(&self->form), objectID), new Point(x, y));
   }
 
@@ -155,7 +155,7 @@ internal static partial class Module1
     Module1.SetWinEventsHandle(Module1.AllocateWinEventsHandle(&self->events), events);
     Module1.SetToolTipHandle(Module1.AllocateToolTipHandle(&self->toolTip), new ToolTip());
     GCHandle menuHandle = (GCHandle) new IntPtr(*(long*) Module1.AllocateContextMenuHandle(&self->contextMenu));
-    menuHandle.Target = (object) menu;
+    menuHandle.Target = menu;
     return self;
   }
 
@@ -170,11 +170,11 @@ internal static partial class Module1
     switch (type)
     {
       case DWLOSpaceType.DWLOST_Label:
-        control = (Control) new LinkLabel();
+        control = new LinkLabel();
         ((LinkLabel) control).LinkClicked += new LinkLabelLinkClickedEventHandler(events.hyperlinkClick);
         break;
       case DWLOSpaceType.DWLOST_Button:
-        control = (Control) new Button();
+        control = new Button();
         control.Click += new EventHandler(events.buttonClick);
         if (events.defaultButton == null)
         {
@@ -183,60 +183,60 @@ internal static partial class Module1
         }
         break;
       case DWLOSpaceType.DWLOST_RadioButton when lines.Length > 1:
-        control = (Control) new GroupBox();
+        control = new GroupBox();
         for (int index = 0; index < lines.Length; ++index)
         {
           RadioButton radioButton = new RadioButton();
-          radioButton.Tag = (object) (objectID + 10000 * index);
+          radioButton.Tag = objectID + 10000 * index;
           radioButton.Text = lines[index];
           radioButton.Location = new Point(8, 16 + 24 * index);
           radioButton.CheckedChanged += new EventHandler(events.radioGroupClick);
-          control.Controls.Add((Control) radioButton);
+          control.Controls.Add(radioButton);
         }
         text = string.Empty;
         break;
       case DWLOSpaceType.DWLOST_RadioButton:
-        control = (Control) new RadioButton();
+        control = new RadioButton();
         control.Click += new EventHandler(events.radioButtonClick);
         break;
       case DWLOSpaceType.DWLOST_StaticText:
-        control = (Control) new Label();
+        control = new Label();
         break;
       case DWLOSpaceType.DWLOST_CheckBox:
-        control = (Control) new CheckBox();
+        control = new CheckBox();
         control.Click += new EventHandler(events.checkBoxClick);
         break;
       case DWLOSpaceType.DWLOST_Popup:
-        control = (Control) new ComboBox();
-        ((ComboBox) control).Items.AddRange((object[]) lines);
+        control = new ComboBox();
+        ((ComboBox) control).Items.AddRange(lines);
         control.Enter += new EventHandler(events.comboBoxEnter);
         control.Leave += new EventHandler(events.comboBoxLeave);
         text = lines[0];
         break;
       case DWLOSpaceType.DWLOST_EditText:
       case DWLOSpaceType.DWLOST_ScriptingEditText:
-        control = (Control) new TextBox();
+        control = new TextBox();
         control.Enter += new EventHandler(events.editEnter);
         control.MouseUp += new MouseEventHandler(events.editMouseUp);
         break;
       case DWLOSpaceType.DWLOST_ListBox:
-        control = (Control) new ListBox();
-        ((ListBox) control).Items.AddRange((object[]) lines);
+        control = new ListBox();
+        ((ListBox) control).Items.AddRange(lines);
         ((ListBox) control).SelectedIndexChanged += new EventHandler(events.listBoxChange);
         control.DoubleClick += new EventHandler(events.listBoxDoubleClick);
         text = string.Empty;
         break;
       case DWLOSpaceType.DWLOST_Border:
-        control = (Control) new MySeparator();
+        control = new MySeparator();
         break;
       default:
         control = new Control();
         break;
     }
-    control.Tag = (object) objectID;
+    control.Tag = objectID;
     control.Text = text;
     if (type == DWLOSpaceType.DWLOST_StaticText)
-      control.TextChanged += (EventHandler) ((sender, e) => events.delUpdateLabelText((ValueType) (int) ((Control) sender).Tag));
+      control.TextChanged += (sender, e) => events.delUpdateLabelText((int) ((Control) sender).Tag);
     events.window.Controls.Add(control);
     return control;
   }
@@ -252,7 +252,7 @@ internal static partial class Module1
     Module1.FreeWinEventsHandle(&self->events);
     Module1.FreeToolTipHandle(&self->toolTip);
     Module1.FreeContextMenuHandle(&self->contextMenu);
-    Marshal.FreeHGlobal((IntPtr) (void*) self);
+    Marshal.FreeHGlobal((IntPtr) self);
   }
 
   // The message dialog's listener (MessageDialogEvents): a button's click closes the window with
@@ -314,7 +314,7 @@ internal static partial class Module1
     int horizontal;
     int vertical;
     Module1.getLayoutObjectSpacing(DWLOSpaceType.DWLOST_StaticText, &horizontal, &vertical);
-    Control message = Module1.AddDynamicWindowControl(listener.window, DWLOSpaceType.DWLOST_StaticText, 0, Module1.GetStringText((void*) messageText));
+    Control message = Module1.AddDynamicWindowControl(listener.window, DWLOSpaceType.DWLOST_StaticText, 0, Module1.GetStringText(messageText));
     message.Size = TextRenderer.MeasureText(message.Text, message.Font, new Size(maxWidth, 0), TextFormatFlags.WordBreak);
     message.Location = new Point(horizontal, vertical);
     int width = message.Right + horizontal;

@@ -17,13 +17,13 @@ internal static partial class Module1
     string path;
     try
     {
-      path = Path.GetFullPath(Module1.GetStringText((void*) newPath));
+      path = Path.GetFullPath(Module1.GetStringText(newPath));
     }
     catch (Exception ex) when (ex is ArgumentException || ex is NotSupportedException || ex is PathTooLongException)
     {
       return false;
     }
-    Module1.SetStringText((void*) &self->path, path);
+    Module1.SetStringText(&self->path, path);
     return true;
   }
 
@@ -37,9 +37,9 @@ internal static partial class Module1
     WideString* addDestItemName,
     [MarshalAs(UnmanagedType.U1)] bool move)
   {
-    string source = Path.Combine(Module1.GetStringText((void*) &self->fileRef.path), Module1.GetStringText((void*) addSrcFileName));
-    string name = Module1.GetStringText((void*) addDestItemName);
-    string destination = Path.Combine(Module1.GetStringText((void*) &destRef->path), name.Length != 0 ? name : Path.GetFileName(source.TrimEnd(Path.DirectorySeparatorChar)));
+    string source = Path.Combine(Module1.GetStringText(&self->fileRef.path), Module1.GetStringText(addSrcFileName));
+    string name = Module1.GetStringText(addDestItemName);
+    string destination = Path.Combine(Module1.GetStringText(&destRef->path), name.Length != 0 ? name : Path.GetFileName(source.TrimEnd(Path.DirectorySeparatorChar)));
     try
     {
       if (File.Exists(source))

@@ -57,7 +57,7 @@ internal static partial class Module1
 
   internal static unsafe object GetManagedHandleObject()
   {
-    return Module1.ManagedHandle == null ? (object) null : GCHandle.FromIntPtr(new IntPtr(Module1.ManagedHandle)).Target;
+    return Module1.ManagedHandle == null ? null : GCHandle.FromIntPtr(new IntPtr(Module1.ManagedHandle)).Target;
   }
 
   internal static unsafe void ClearManagedHandle()
@@ -75,17 +75,17 @@ internal static partial class Module1
     Module1.TryEnterHandleLock();
     try
     {
-      void** begin = (void**) Module1.DecodePointer((void*) Module1.ExitListBegin);
-      void** end = (void**) Module1.DecodePointer((void*) Module1.ExitListEnd);
+      void** begin = (void**) Module1.DecodePointer(Module1.ExitListBegin);
+      void** end = (void**) Module1.DecodePointer(Module1.ExitListEnd);
       if ((ulong) (end - begin) == Module1.ExitListSize)
       {
         Module1.ExitListSize *= 2UL;
-        void** block = (void**) Marshal.ReAllocHGlobal(new IntPtr((void*) begin), new IntPtr((long) Module1.ExitListSize * 8L)).ToPointer();
+        void** block = (void**) Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr((long) Module1.ExitListSize * 8L)).ToPointer();
         end = block + (end - begin);
-        Module1.ExitListBegin = (void**) Module1.EncodePointer((void*) block);
+        Module1.ExitListBegin = (void**) Module1.EncodePointer(block);
       }
-      *end = (void*) function;
-      Module1.ExitListEnd = (void**) Module1.EncodePointer((void*) (end + 1));
+      *end = function;
+      Module1.ExitListEnd = (void**) Module1.EncodePointer(end + 1);
       return 0;
     }
     finally
@@ -99,12 +99,12 @@ internal static partial class Module1
   {
     if (listSize == 0UL)
       return;
-    void** begin = (void**) Module1.DecodePointer((void*) listBegin);
-    void** end = (void**) Module1.DecodePointer((void*) listEnd);
+    void** begin = (void**) Module1.DecodePointer(listBegin);
+    void** end = (void**) Module1.DecodePointer(listEnd);
     listSize = 0UL;
     while (end > begin)
       ((delegate*<void>) *--end)();
-    Marshal.FreeHGlobal(new IntPtr((void*) begin));
+    Marshal.FreeHGlobal(new IntPtr(begin));
     listBegin = listEnd = (void**) null;
     Module1.EndHandleScope();
   }
@@ -121,7 +121,7 @@ internal static partial class Module1
 
   internal static unsafe void RunProcessExitCleanup()
   {
-    Module1.RunExitCleanup((void*) null);
+    Module1.RunExitCleanup(null);
   }
 
   internal static unsafe void OnPluginExit()
@@ -154,7 +154,7 @@ internal static partial class Module1
         PluginVariables* variables = *Module1.GetPluginVariables(&item);
         if (variables->sessionID == sessionID)
         {
-          Marshal.FreeHGlobal(new IntPtr((void*) variables));
+          Marshal.FreeHGlobal(new IntPtr(variables));
         }
         else
         {

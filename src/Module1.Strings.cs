@@ -15,11 +15,11 @@ internal static partial class Module1
   {
     if (*(long*) self == 0L)
     {
-      *(long*) self = ((IntPtr) GCHandle.Alloc((object) text)).ToInt64();
+      *(long*) self = ((IntPtr) GCHandle.Alloc(text)).ToInt64();
       return;
     }
     GCHandle gcHandle = (GCHandle) new IntPtr(*(long*) self);
-    gcHandle.Target = (object) text;
+    gcHandle.Target = text;
   }
 
   internal static unsafe void FreeStringText(void* self)
@@ -45,7 +45,7 @@ internal static partial class Module1
     }
     WideString* item = (WideString*) vector[1];
     *item = default(WideString);
-    Module1.SetStringText((void*) item, text);
+    Module1.SetStringText(item, text);
     vector[1] += 40L;
   }
 
@@ -59,43 +59,43 @@ internal static partial class Module1
 
   internal static unsafe NarrowString* AssignNarrowStringCore(NarrowString* self, NarrowString* _Right, ulong _Roff, ulong _Count)
   {
-    Module1.SetStringText((void*) self, Module1.SubText(Module1.GetStringText((void*) _Right), _Roff, _Count));
+    Module1.SetStringText(self, Module1.SubText(Module1.GetStringText(_Right), _Roff, _Count));
     return self;
   }
 
   internal static unsafe NarrowString* AssignNarrowStringCore(NarrowString* self, NarrowString* _Right)
   {
-    Module1.SetStringText((void*) self, Module1.GetStringText((void*) _Right));
+    Module1.SetStringText(self, Module1.GetStringText(_Right));
     return self;
   }
 
   internal static unsafe NarrowString* AppendNarrowCharsCore(NarrowString* self, ulong _Count, sbyte _Ch)
   {
-    Module1.SetStringText((void*) self, Module1.GetStringText((void*) self) + new string((char) (byte) _Ch, (int) _Count));
+    Module1.SetStringText(self, Module1.GetStringText(self) + new string((char) (byte) _Ch, (int) _Count));
     return self;
   }
 
   internal static unsafe WideString* AssignWideStringCore(WideString* self, WideString* _Right, ulong _Roff, ulong _Count)
   {
-    Module1.SetStringText((void*) self, Module1.SubText(Module1.GetStringText((void*) _Right), _Roff, _Count));
+    Module1.SetStringText(self, Module1.SubText(Module1.GetStringText(_Right), _Roff, _Count));
     return self;
   }
 
   internal static unsafe WideString* AssignWideStringCore(WideString* self, WideString* _Right)
   {
-    Module1.SetStringText((void*) self, Module1.GetStringText((void*) _Right));
+    Module1.SetStringText(self, Module1.GetStringText(_Right));
     return self;
   }
 
   internal static unsafe WideString* AppendWideStringCore(WideString* self, WideString* _Right, ulong _Roff, ulong _Count)
   {
-    Module1.SetStringText((void*) self, Module1.GetStringText((void*) self) + Module1.SubText(Module1.GetStringText((void*) _Right), _Roff, _Count));
+    Module1.SetStringText(self, Module1.GetStringText(self) + Module1.SubText(Module1.GetStringText(_Right), _Roff, _Count));
     return self;
   }
 
   internal static unsafe WideString* AppendWideStringCore(WideString* self, ulong _Count, [MarshalAs(UnmanagedType.U2)] char _Ch)
   {
-    Module1.SetStringText((void*) self, Module1.GetStringText((void*) self) + new string(_Ch, (int) _Count));
+    Module1.SetStringText(self, Module1.GetStringText(self) + new string(_Ch, (int) _Count));
     return self;
   }
 
@@ -129,7 +129,7 @@ internal static partial class Module1
     [MarshalAs(UnmanagedType.U1)] bool checkForQuotedDelimiters)
   {
     Module1.ClearWideStringVector(outResult);
-    string text = Module1.GetStringText((void*) working);
+    string text = Module1.GetStringText(working);
     if (text.Length == 0)
       return;
     bool quoted = false;
@@ -153,16 +153,16 @@ internal static partial class Module1
     StringListTrimLineType trimLineType)
   {
     Module1.ClearWideStringVector(outResult);
-    string text = Module1.GetStringText((void*) working);
+    string text = Module1.GetStringText(working);
     if (text.Length == 0)
       return;
-    foreach (string line in text.Split(new string[1] { Module1.GetStringText((void*) delimiter) }, StringSplitOptions.None))
+    foreach (string line in text.Split(new string[1] { Module1.GetStringText(delimiter) }, StringSplitOptions.None))
       Module1.PushBackWideString(outResult, Module1.TrimLine(line, trimLineType));
   }
 
   internal static unsafe void AppendLinesCore(WideStringVector* ioResult, WideString* lines)
   {
-    string text = Module1.GetStringText((void*) lines);
+    string text = Module1.GetStringText(lines);
     if (text.Length == 0)
       return;
     string[] items = text.Split(new string[3] { "\r\n", "\r", "\n" }, StringSplitOptions.None);
@@ -178,9 +178,9 @@ internal static partial class Module1
 
   internal static unsafe void FindStringIterator(WideStringVectorIterator* result, WideStringVector* working, WideString* find, [MarshalAs(UnmanagedType.U1)] bool caseSensitive)
   {
-    string text = Module1.GetStringText((void*) find);
+    string text = Module1.GetStringText(find);
     Module1.CopyIteratorTo(working, result);
-    while (*(long*) result != ((long*) working)[1] && !string.Equals(Module1.GetStringText((void*) Module1.GetIteratorValue(result)), text, Module1.TextComparison(caseSensitive)))
+    while (*(long*) result != ((long*) working)[1] && !string.Equals(Module1.GetStringText(Module1.GetIteratorValue(result)), text, Module1.TextComparison(caseSensitive)))
       Module1.AdvanceIterator(result);
   }
 
@@ -199,11 +199,11 @@ internal static partial class Module1
 
   internal static unsafe ulong FindNameIndex(WideStringVector* working, WideString* name, [MarshalAs(UnmanagedType.U2)] char delimiter, [MarshalAs(UnmanagedType.U1)] bool caseSensitive, ulong notFound)
   {
-    string text = Module1.GetStringText((void*) name);
+    string text = Module1.GetStringText(name);
     ulong count = (ulong) ((((long*) working)[1] - *(long*) working) / 40L);
     for (ulong position = 0; position < count; ++position)
     {
-      string line = Module1.GetStringText((void*) Module1.GetIteratorAtPosition(working, position));
+      string line = Module1.GetStringText(Module1.GetIteratorAtPosition(working, position));
       int end = line.IndexOf(delimiter);
       if (string.Equals(end < 0 ? line : line.Substring(0, end), text, Module1.TextComparison(caseSensitive)))
         return position;
@@ -228,40 +228,40 @@ internal static partial class Module1
 
   internal static unsafe void ReplaceAllNarrow(NarrowString* ioWorking, sbyte find, sbyte replacement, [MarshalAs(UnmanagedType.U1)] bool caseInsensitive)
   {
-    Module1.ReplaceAllText((void*) ioWorking, ((char) (byte) find).ToString(), ((char) (byte) replacement).ToString(), caseInsensitive);
+    Module1.ReplaceAllText(ioWorking, ((char) (byte) find).ToString(), ((char) (byte) replacement).ToString(), caseInsensitive);
   }
 
   internal static unsafe void ReplaceAllNarrow(NarrowString* ioWorking, NarrowString* find, NarrowString* replacement, [MarshalAs(UnmanagedType.U1)] bool caseInsensitive)
   {
-    Module1.ReplaceAllText((void*) ioWorking, Module1.GetStringText((void*) find), Module1.GetStringText((void*) replacement), caseInsensitive);
+    Module1.ReplaceAllText(ioWorking, Module1.GetStringText(find), Module1.GetStringText(replacement), caseInsensitive);
   }
 
   internal static unsafe void ReplaceAllWide(WideString* ioWorking, [MarshalAs(UnmanagedType.U2)] char find, [MarshalAs(UnmanagedType.U2)] char replacement, [MarshalAs(UnmanagedType.U1)] bool caseInsensitive)
   {
-    Module1.ReplaceAllText((void*) ioWorking, find.ToString(), replacement.ToString(), caseInsensitive);
+    Module1.ReplaceAllText(ioWorking, find.ToString(), replacement.ToString(), caseInsensitive);
   }
 
   internal static unsafe void ReplaceAllWide(WideString* ioWorking, WideString* find, WideString* replacement, [MarshalAs(UnmanagedType.U1)] bool caseInsensitive)
   {
-    Module1.ReplaceAllText((void*) ioWorking, Module1.GetStringText((void*) find), Module1.GetStringText((void*) replacement), caseInsensitive);
+    Module1.ReplaceAllText(ioWorking, Module1.GetStringText(find), Module1.GetStringText(replacement), caseInsensitive);
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool StartsWithNarrow(NarrowString* working, NarrowString* search, [MarshalAs(UnmanagedType.U1)] bool caseInsensitive)
   {
-    return Module1.GetStringText((void*) working).StartsWith(Module1.GetStringText((void*) search), Module1.TextComparison(!caseInsensitive));
+    return Module1.GetStringText(working).StartsWith(Module1.GetStringText(search), Module1.TextComparison(!caseInsensitive));
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool StartsWithWide(WideString* working, WideString* search, [MarshalAs(UnmanagedType.U1)] bool caseInsensitive)
   {
-    return Module1.GetStringText((void*) working).StartsWith(Module1.GetStringText((void*) search), Module1.TextComparison(!caseInsensitive));
+    return Module1.GetStringText(working).StartsWith(Module1.GetStringText(search), Module1.TextComparison(!caseInsensitive));
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool EndsWithWide(WideString* working, WideString* search, [MarshalAs(UnmanagedType.U1)] bool caseInsensitive)
   {
-    return Module1.GetStringText((void*) working).EndsWith(Module1.GetStringText((void*) search), Module1.TextComparison(!caseInsensitive));
+    return Module1.GetStringText(working).EndsWith(Module1.GetStringText(search), Module1.TextComparison(!caseInsensitive));
   }
 
   // The position of the occurrence-th find at or after start; ulong.MaxValue where there is none.
@@ -284,17 +284,17 @@ internal static partial class Module1
 
   internal static unsafe ulong FindNthNarrow(NarrowString* working, sbyte find, [MarshalAs(UnmanagedType.U1)] bool caseInsensitive, ulong start, short occurrence)
   {
-    return Module1.FindNthText((void*) working, ((char) (byte) find).ToString(), caseInsensitive, start, occurrence);
+    return Module1.FindNthText(working, ((char) (byte) find).ToString(), caseInsensitive, start, occurrence);
   }
 
   internal static unsafe ulong FindNthWide(WideString* working, [MarshalAs(UnmanagedType.U2)] char find, [MarshalAs(UnmanagedType.U1)] bool caseInsensitive, ulong start, short occurrence)
   {
-    return Module1.FindNthText((void*) working, find.ToString(), caseInsensitive, start, occurrence);
+    return Module1.FindNthText(working, find.ToString(), caseInsensitive, start, occurrence);
   }
 
   internal static unsafe ulong FindNthWide(WideString* working, WideString* find, [MarshalAs(UnmanagedType.U1)] bool caseInsensitive, ulong start, short occurrence)
   {
-    return Module1.FindNthText((void*) working, Module1.GetStringText((void*) find), caseInsensitive, start, occurrence);
+    return Module1.FindNthText(working, Module1.GetStringText(find), caseInsensitive, start, occurrence);
   }
 
   // Digits with an optional sign, decimal points as the options allow, and surrounding white space where it is OK.
@@ -307,7 +307,7 @@ internal static partial class Module1
     [MarshalAs(UnmanagedType.U1)] bool decimalOK,
     [MarshalAs(UnmanagedType.U1)] bool allowMultipleDecimals)
   {
-    string text = whitespaceOK ? Module1.TrimLine(Module1.GetStringText((void*) working), StringListTrimLineType.SLTLT_Both) : Module1.GetStringText((void*) working);
+    string text = whitespaceOK ? Module1.TrimLine(Module1.GetStringText(working), StringListTrimLineType.SLTLT_Both) : Module1.GetStringText(working);
     if (text.Length == 0)
       return emptyOK;
     int first = signOK && (text[0] == '-' || text[0] == '+') ? 1 : 0;

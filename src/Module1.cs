@@ -1082,12 +1082,12 @@ internal static partial class Module1
 
   internal static unsafe char* CopyWideChars(char* _First1, char* _First2, ulong _Count)
   {
-    return (char*) Module1.memmove((void*) _First1, (void*) _First2, _Count * 2UL);
+    return (char*) Module1.memmove(_First1, _First2, _Count * 2UL);
   }
 
   internal static unsafe sbyte* CopyBytes(sbyte* _First1, sbyte* _First2, ulong _Count)
   {
-    return (sbyte*) Module1.memmove((void*) _First1, (void*) _First2, _Count);
+    return (sbyte*) Module1.memmove(_First1, _First2, _Count);
   }
 
   internal static unsafe void DestroyRuntimeError(runtime_error* self)
@@ -1143,7 +1143,7 @@ internal static partial class Module1
 
   internal static unsafe void FreeIntTreeNodes(IntTreeAllocator* self, IntTree._Node* _Ptr, ulong count)
   {
-    Module1.delete((void*) _Ptr);
+    Module1.delete(_Ptr);
   }
 
   internal static unsafe IntTreeIterator* MoveIterator(IntTreeIterator* self)
@@ -1154,7 +1154,7 @@ internal static partial class Module1
 
   internal static unsafe void FreeNarrowStringBlock(NarrowStringAllocator* self, NarrowString* _Ptr, ulong count)
   {
-    Module1.delete((void*) _Ptr);
+    Module1.delete(_Ptr);
   }
 
   internal static unsafe int* GetIntPointer(IntValue* _Val)
@@ -1180,22 +1180,22 @@ internal static partial class Module1
 
   internal static unsafe void FreeNamedSubexpression(NamedSubexpressionAllocator* self, named_subexpressions.name* _Ptr, ulong count)
   {
-    Module1.delete((void*) _Ptr);
+    Module1.delete(_Ptr);
   }
 
   internal static unsafe void FreeStackItemBlock(StackItemAllocator* self, StackItem* _Ptr, ulong count)
   {
-    Module1.delete((void*) _Ptr);
+    Module1.delete(_Ptr);
   }
 
   internal static unsafe void FreeLongBlock(LongAllocator* self, long* _Ptr, ulong count)
   {
-    Module1.delete((void*) _Ptr);
+    Module1.delete(_Ptr);
   }
 
   internal static unsafe void FreeUIntBlock(UIntAllocator* self, uint* _Ptr, ulong count)
   {
-    Module1.delete((void*) _Ptr);
+    Module1.delete(_Ptr);
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
@@ -1206,7 +1206,7 @@ internal static partial class Module1
 
   internal static unsafe void FreeStringItemBlock(StringItemAllocator* self, StringItem* _Ptr, ulong count)
   {
-    Module1.delete((void*) _Ptr);
+    Module1.delete(_Ptr);
   }
 
   internal static unsafe void ClearMatchStatePointers(RegexMatchState*** self)
@@ -1225,7 +1225,7 @@ internal static partial class Module1
 
   internal static unsafe void RegisterExitHandler()
   {
-    Module1._atexit_m((delegate*<void>) &Module1.OnModuleExit);
+    Module1._atexit_m(&Module1.OnModuleExit);
   }
 
   internal static uint GetUserLocaleId()
@@ -1250,7 +1250,7 @@ internal static partial class Module1
 
   internal static unsafe void FreeRepeatItemBlock(RepeatItemAllocator* self, RepeatItem* _Ptr, ulong count)
   {
-    Module1.delete((void*) _Ptr);
+    Module1.delete(_Ptr);
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
@@ -1265,7 +1265,7 @@ internal static partial class Module1
     if (impl == null)
       return;
     Module1.DestroyRegexImpl(impl);
-    Module1.delete((void*) impl);
+    Module1.delete(impl);
   }
 
   internal static unsafe void DestroyMatchResultsHolder(MatchResultsHolder* self)
@@ -1275,12 +1275,12 @@ internal static partial class Module1
 
   internal static unsafe void FreeTupleItemBlock(TupleItemAllocator* self, TupleItem* _Ptr, ulong count)
   {
-    Module1.delete((void*) _Ptr);
+    Module1.delete(_Ptr);
   }
 
   internal static unsafe void FreeOptionItemBlock(OptionItemAllocator* self, OptionItem* _Ptr, ulong count)
   {
-    Module1.delete((void*) _Ptr);
+    Module1.delete(_Ptr);
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
@@ -1358,7 +1358,7 @@ internal static partial class Module1
 
   internal static unsafe void FreeStringTreeNodes(StringTreeAllocator* self, StringTree._Node* _Ptr, ulong count)
   {
-    Module1.delete((void*) _Ptr);
+    Module1.delete(_Ptr);
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
@@ -1385,7 +1385,7 @@ internal static partial class Module1
 
   internal static unsafe void FreeUIntTreeNodes(UIntTreeAllocator* self, UIntTree._Node* _Ptr, ulong count)
   {
-    Module1.delete((void*) _Ptr);
+    Module1.delete(_Ptr);
   }
 
   internal static unsafe WideStringTree._Node** GetWideStringTreeNodePointer(WideStringTree._Node* _Pnode)
@@ -1409,7 +1409,7 @@ internal static partial class Module1
     if (x == null)
       return;
     Module1.DestroyRegexDataBase((RegexDataBase*) x);
-    Module1.delete((void*) x);
+    Module1.delete(x);
   }
 
   internal static unsafe WideString* GetWideStringPointer(WideStringValue* _Val)
@@ -1445,12 +1445,12 @@ internal static partial class Module1
 
   internal static unsafe void FreeWideCharTreeNodes(WideCharTreeAllocator* self, WideCharTree._Node* _Ptr, ulong count)
   {
-    Module1.delete((void*) _Ptr);
+    Module1.delete(_Ptr);
   }
 
   internal static unsafe void FreeWideStringTreeNodes(WideStringTreeAllocator* self, WideStringTree._Node* _Ptr, ulong count)
   {
-    Module1.delete((void*) _Ptr);
+    Module1.delete(_Ptr);
   }
 
   internal static unsafe LookupTree._Node** GetLookupTreeNodePointer(LookupTree._Node* _Pnode)
@@ -1472,18 +1472,18 @@ internal static partial class Module1
 
   internal static int ParseHexDigit([MarshalAs(UnmanagedType.U2)] char c)
   {
-    if ((uint) c > 102U)
+    if (c > 102U)
       return -1;
-    if ((uint) c >= 97U)
-      return (int) c - 87;
-    if ((uint) c > 70U)
+    if (c >= 97U)
+      return c - 87;
+    if (c > 70U)
       return -1;
-    if ((uint) c >= 65U)
-      return (int) c - 55;
-    if ((uint) c > 57U)
+    if (c >= 65U)
+      return c - 55;
+    if (c > 57U)
       return -1;
-    if ((uint) c >= 48U)
-      return (int) c - 48;
+    if (c >= 48U)
+      return c - 48;
     return -1;
   }
 
@@ -1524,7 +1524,7 @@ internal static partial class Module1
     if (x == null)
       return;
     Module1.DestroyRegexMatcherCache(x);
-    Module1.delete((void*) x);
+    Module1.delete(x);
   }
 
   internal static unsafe void AssignWideStringValue(WideStringValueAllocator* _Alval, WideStringValue* _Pdest, WideStringValue* _Src)
@@ -1614,7 +1614,7 @@ internal static partial class Module1
 
   internal static unsafe void FreeStringBlock(WideStringAllocator* self, WideString* _Ptr, ulong count)
   {
-    Module1.delete((void*) _Ptr);
+    Module1.delete(_Ptr);
   }
 
   internal static unsafe WideString* GetConstIteratorValue(WideStringVectorConstIterator* self)
@@ -1658,7 +1658,7 @@ internal static partial class Module1
   [SecuritySafeCritical]
   internal static unsafe FileInfoHandle* AllocateHandleSlot(FileInfoHandle* self)
   {
-    IntPtr handle = (IntPtr) GCHandle.Alloc((object) null);
+    IntPtr handle = (IntPtr) GCHandle.Alloc(null);
     *(long*) self = (long) handle.ToPointer();
     return self;
   }
@@ -1677,7 +1677,7 @@ internal static partial class Module1
   internal static unsafe FileInfoHandle* SetFileSystemInfos(FileInfoHandle* self, FileSystemInfo[] t)
   {
     GCHandle gcHandle = (GCHandle) new IntPtr(*(long*) self);
-    gcHandle.Target = (object) t;
+    gcHandle.Target = t;
     return self;
   }
 
@@ -1694,7 +1694,7 @@ internal static partial class Module1
 
   internal static unsafe void FreeFileRefTreeNodes(FileRefTreeAllocator* self, FileRefTree._Node* _Ptr, ulong count)
   {
-    Module1.delete((void*) _Ptr);
+    Module1.delete(_Ptr);
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
@@ -2009,7 +2009,7 @@ internal static partial class Module1
   [SecuritySafeCritical]
   internal static unsafe ContextMenuHandle* AllocateContextMenuHandle(ContextMenuHandle* self)
   {
-    IntPtr handle = (IntPtr) GCHandle.Alloc((object) null);
+    IntPtr handle = (IntPtr) GCHandle.Alloc(null);
     *(long*) self = (long) handle.ToPointer();
     return self;
   }
@@ -2027,14 +2027,14 @@ internal static partial class Module1
   [SecuritySafeCritical]
   internal static unsafe MenuItemHandle* AllocateMenuItemHandle(MenuItemHandle* self)
   {
-    IntPtr handle = (IntPtr) GCHandle.Alloc((object) null);
+    IntPtr handle = (IntPtr) GCHandle.Alloc(null);
     *(long*) self = (long) handle.ToPointer();
     return self;
   }
 
   internal static unsafe MenuItemHandle* AllocateMenuItemHandle(MenuItemHandle* self, ToolStripMenuItem t)
   {
-    IntPtr handle = (IntPtr) GCHandle.Alloc((object) t);
+    IntPtr handle = (IntPtr) GCHandle.Alloc(t);
     *(long*) self = (long) handle.ToPointer();
     return self;
   }
@@ -2065,8 +2065,8 @@ internal static partial class Module1
     Control container,
     int objectID)
   {
-    IEnumerator enumerator = (IEnumerator) null;
-    Control control = (Control) null;
+    IEnumerator enumerator = null;
+    Control control = null;
     if (container.Controls.Count != 0)
     {
       enumerator = container.Controls.GetEnumerator();
@@ -2104,7 +2104,7 @@ internal static partial class Module1
   [DebuggerStepThrough]
   internal static unsafe FormHandle* AllocateFormHandle(FormHandle* self)
   {
-    IntPtr handle = (IntPtr) GCHandle.Alloc((object) null);
+    IntPtr handle = (IntPtr) GCHandle.Alloc(null);
     *(long*) self = (long) handle.ToPointer();
     return self;
   }
@@ -2123,7 +2123,7 @@ internal static partial class Module1
   internal static unsafe FormHandle* SetFormHandle(FormHandle* self, Form t)
   {
     GCHandle gcHandle = (GCHandle) new IntPtr(*(long*) self);
-    gcHandle.Target = (object) t;
+    gcHandle.Target = t;
     return self;
   }
 
@@ -2137,7 +2137,7 @@ internal static partial class Module1
   [SecuritySafeCritical]
   internal static unsafe WinEventsHandle* AllocateWinEventsHandle(WinEventsHandle* self)
   {
-    IntPtr handle = (IntPtr) GCHandle.Alloc((object) null);
+    IntPtr handle = (IntPtr) GCHandle.Alloc(null);
     *(long*) self = (long) handle.ToPointer();
     return self;
   }
@@ -2156,7 +2156,7 @@ internal static partial class Module1
   internal static unsafe WinEventsHandle* SetWinEventsHandle(WinEventsHandle* self, DWWinEvents t)
   {
     GCHandle gcHandle = (GCHandle) new IntPtr(*(long*) self);
-    gcHandle.Target = (object) t;
+    gcHandle.Target = t;
     return self;
   }
 
@@ -2170,7 +2170,7 @@ internal static partial class Module1
   [SecuritySafeCritical]
   internal static unsafe ToolTipHandle* AllocateToolTipHandle(ToolTipHandle* self)
   {
-    IntPtr handle = (IntPtr) GCHandle.Alloc((object) null);
+    IntPtr handle = (IntPtr) GCHandle.Alloc(null);
     *(long*) self = (long) handle.ToPointer();
     return self;
   }
@@ -2189,7 +2189,7 @@ internal static partial class Module1
   internal static unsafe ToolTipHandle* SetToolTipHandle(ToolTipHandle* self, ToolTip t)
   {
     GCHandle gcHandle = (GCHandle) new IntPtr(*(long*) self);
-    gcHandle.Target = (object) t;
+    gcHandle.Target = t;
     return self;
   }
 
@@ -2288,7 +2288,7 @@ internal static partial class Module1
 
   internal static unsafe void FreeImageBlock(ImageAllocator* self, Magick.Image* _Ptr, ulong count)
   {
-    Module1.delete((void*) _Ptr);
+    Module1.delete(_Ptr);
   }
 
   internal static unsafe void AssignImageAt(ImageAllocator* _Alval, Magick.Image* _Pdest, Magick.Image* _Src)
@@ -2310,13 +2310,13 @@ internal static partial class Module1
     finally
     {
       if (!done)
-        Module1.delete((void*) original, (void*) _Pdest);
+        Module1.delete(original, _Pdest);
     }
   }
 
   internal static unsafe void RegisterPluginExit()
   {
-    Module1._atexit_m((delegate*<void>) &Module1.OnPluginExit);
+    Module1._atexit_m(&Module1.OnPluginExit);
   }
 
   internal static short constFMAPIVersion()
@@ -2351,7 +2351,7 @@ internal static partial class Module1
     PluginVariables** _Ptr,
     ulong count)
   {
-    Module1.delete((void*) _Ptr);
+    Module1.delete(_Ptr);
   }
 
   internal static void glueIdle(byte idleLevel, ulong sessionID)
@@ -2402,17 +2402,17 @@ internal static partial class Module1
 
   internal static unsafe void RegisterDebugExit()
   {
-    Module1._atexit_m((delegate*<void>) &Module1.OnDebugExit);
+    Module1._atexit_m(&Module1.OnDebugExit);
   }
 
   internal static unsafe void RegisterDebugExitAlt()
   {
-    Module1._atexit_m((delegate*<void>) &Module1.OnDebugExitAlt);
+    Module1._atexit_m(&Module1.OnDebugExitAlt);
   }
 
   internal static unsafe void RegisterDebugExitSecond()
   {
-    Module1._atexit_m((delegate*<void>) &Module1.OnDebugExitSecond);
+    Module1._atexit_m(&Module1.OnDebugExitSecond);
   }
 
   internal static DebugModeType debugMode()
@@ -2453,7 +2453,7 @@ internal static partial class Module1
     DebugVariables** _Ptr,
     ulong count)
   {
-    Module1.delete((void*) _Ptr);
+    Module1.delete(_Ptr);
   }
 
   internal static unsafe WideString* AppendWideChar(WideString* self, [MarshalAs(UnmanagedType.U2)] char _Ch)
@@ -2464,7 +2464,7 @@ internal static partial class Module1
   internal static unsafe void AssignVariableWithCleanup(VariableAllocator* _Alval, TELDARAVariable* _Pdest, TELDARAVariable* _Src)
   {
     TELDARAVariable* original = _Pdest;
-    void* place = (void*) _Pdest;
+    void* place = _Pdest;
     bool done = false;
     try
     {
@@ -2481,7 +2481,7 @@ internal static partial class Module1
     finally
     {
       if (!done)
-        Module1.delete((void*) original, place);
+        Module1.delete(original, place);
     }
   }
 
@@ -2513,7 +2513,7 @@ internal static partial class Module1
     finally
     {
       if (!done)
-        Module1.delete((void*) original, (void*) _Pdest);
+        Module1.delete(original, _Pdest);
     }
   }
 
@@ -2561,7 +2561,7 @@ internal static partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static bool charIsSpace([MarshalAs(UnmanagedType.U2)] char test)
   {
-    if ((uint) test >= 9U && (uint) test <= 13U)
+    if (test >= 9U && test <= 13U)
       return true;
     switch (test)
     {
@@ -2572,7 +2572,7 @@ internal static partial class Module1
       case '\x180E':
         return true;
     }
-    if ((uint) test >= 8192U && (uint) test <= 8202U)
+    if (test >= 8192U && test <= 8202U)
       return true;
     switch (test)
     {
@@ -2600,37 +2600,37 @@ internal static partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static bool envIsFM_11_0_Plus()
   {
-    return (int) Module1.constFMAPIVersion() >= 52;
+    return Module1.constFMAPIVersion() >= 52;
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static bool envIsFM_12_0_Plus()
   {
-    return (int) Module1.constFMAPIVersion() >= 53;
+    return Module1.constFMAPIVersion() >= 53;
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static bool envIsFM_13_0_Plus()
   {
-    return (int) Module1.constFMAPIVersion() >= 54;
+    return Module1.constFMAPIVersion() >= 54;
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static bool envIsFM_14_0_Plus()
   {
-    return (int) Module1.constFMAPIVersion() >= 55;
+    return Module1.constFMAPIVersion() >= 55;
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static bool envIsFM_15_0_Plus()
   {
-    return (int) Module1.constFMAPIVersion() >= 56;
+    return Module1.constFMAPIVersion() >= 56;
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static bool envIsFM_16_0_Plus()
   {
-    return (int) Module1.constFMAPIVersion() >= 57;
+    return Module1.constFMAPIVersion() >= 57;
   }
 
   internal static unsafe void DestroyDataVectPtr(DataVectPtr* self)
@@ -2670,7 +2670,7 @@ internal static partial class Module1
   internal static unsafe SocketEventsHandle* SetSocketEventsHandle(SocketEventsHandle* self, WindowsSocketEvents t)
   {
     GCHandle gcHandle = (GCHandle) new IntPtr(*(long*) self);
-    gcHandle.Target = (object) t;
+    gcHandle.Target = t;
     return self;
   }
 
@@ -2685,7 +2685,7 @@ internal static partial class Module1
   internal static unsafe WaitHandleHolder* SetWaitHandle(WaitHandleHolder* self, EventWaitHandle t)
   {
     GCHandle gcHandle = (GCHandle) new IntPtr(*(long*) self);
-    gcHandle.Target = (object) t;
+    gcHandle.Target = t;
     return self;
   }
 
@@ -2700,7 +2700,7 @@ internal static partial class Module1
   internal static unsafe ByteArrayHandle* SetByteBufferHandle(ByteArrayHandle* self, byte[] t)
   {
     GCHandle gcHandle = (GCHandle) new IntPtr(*(long*) self);
-    gcHandle.Target = (object) t;
+    gcHandle.Target = t;
     return self;
   }
 
@@ -2715,7 +2715,7 @@ internal static partial class Module1
   internal static unsafe TcpClientHandle* SetTcpClientHandle(TcpClientHandle* self, TcpClient t)
   {
     GCHandle gcHandle = (GCHandle) new IntPtr(*(long*) self);
-    gcHandle.Target = (object) t;
+    gcHandle.Target = t;
     return self;
   }
 
@@ -2730,7 +2730,7 @@ internal static partial class Module1
   internal static unsafe UdpClientHandle* SetUdpClientHandle(UdpClientHandle* self, UdpClient t)
   {
     GCHandle gcHandle = (GCHandle) new IntPtr(*(long*) self);
-    gcHandle.Target = (object) t;
+    gcHandle.Target = t;
     return self;
   }
 
@@ -2745,7 +2745,7 @@ internal static partial class Module1
   internal static unsafe SslStreamHandle* SetSslStreamHandle(SslStreamHandle* self, SslStream t)
   {
     GCHandle gcHandle = (GCHandle) new IntPtr(*(long*) self);
-    gcHandle.Target = (object) t;
+    gcHandle.Target = t;
     return self;
   }
 
@@ -2780,7 +2780,7 @@ internal static partial class Module1
 
   internal static unsafe void FreeFileRefListNodes(FileRefListAllocator* self, FileRefList._Node* _Ptr, ulong count)
   {
-    Module1.delete((void*) _Ptr);
+    Module1.delete(_Ptr);
   }
 
   internal static unsafe void AssignFileRef(
@@ -2789,7 +2789,7 @@ internal static partial class Module1
     TELDARAFileRef* _Src)
   {
     TELDARAFileRef* original = _Pdest;
-    void* place = (void*) _Pdest;
+    void* place = _Pdest;
     bool done = false;
     try
     {
@@ -2806,7 +2806,7 @@ internal static partial class Module1
     finally
     {
       if (!done)
-        Module1.delete((void*) original, place);
+        Module1.delete(original, place);
     }
   }
 
@@ -2814,14 +2814,14 @@ internal static partial class Module1
   [DebuggerStepThrough]
   internal static unsafe FileStreamHandle* AllocateFileStreamHandle(FileStreamHandle* self)
   {
-    IntPtr handle = (IntPtr) GCHandle.Alloc((object) null);
+    IntPtr handle = (IntPtr) GCHandle.Alloc(null);
     *(long*) self = (long) handle.ToPointer();
     return self;
   }
 
   internal static unsafe FileStreamHandle* SetFileStreamHandle(FileStreamHandle* self, FileStream t)
   {
-    IntPtr handle = (IntPtr) GCHandle.Alloc((object) t);
+    IntPtr handle = (IntPtr) GCHandle.Alloc(t);
     *(long*) self = (long) handle.ToPointer();
     return self;
   }
@@ -2860,7 +2860,7 @@ internal static partial class Module1
   [SecuritySafeCritical]
   internal static unsafe SocketEventsHandle* AllocateSocketEventsHandle(SocketEventsHandle* self)
   {
-    IntPtr handle = (IntPtr) GCHandle.Alloc((object) null);
+    IntPtr handle = (IntPtr) GCHandle.Alloc(null);
     *(long*) self = (long) handle.ToPointer();
     return self;
   }
@@ -2878,7 +2878,7 @@ internal static partial class Module1
   [DebuggerStepThrough]
   internal static unsafe WaitHandleHolder* AllocateWaitHandle(WaitHandleHolder* self)
   {
-    IntPtr handle = (IntPtr) GCHandle.Alloc((object) null);
+    IntPtr handle = (IntPtr) GCHandle.Alloc(null);
     *(long*) self = (long) handle.ToPointer();
     return self;
   }
@@ -2896,7 +2896,7 @@ internal static partial class Module1
   [DebuggerStepThrough]
   internal static unsafe ByteArrayHandle* AllocateByteBufferHandle(ByteArrayHandle* self)
   {
-    IntPtr handle = (IntPtr) GCHandle.Alloc((object) null);
+    IntPtr handle = (IntPtr) GCHandle.Alloc(null);
     *(long*) self = (long) handle.ToPointer();
     return self;
   }
@@ -2914,7 +2914,7 @@ internal static partial class Module1
   [DebuggerStepThrough]
   internal static unsafe TcpClientHandle* AllocateTcpClientHandle(TcpClientHandle* self)
   {
-    IntPtr handle = (IntPtr) GCHandle.Alloc((object) null);
+    IntPtr handle = (IntPtr) GCHandle.Alloc(null);
     *(long*) self = (long) handle.ToPointer();
     return self;
   }
@@ -2932,7 +2932,7 @@ internal static partial class Module1
   [SecuritySafeCritical]
   internal static unsafe UdpClientHandle* AllocateUdpClientHandle(UdpClientHandle* self)
   {
-    IntPtr handle = (IntPtr) GCHandle.Alloc((object) null);
+    IntPtr handle = (IntPtr) GCHandle.Alloc(null);
     *(long*) self = (long) handle.ToPointer();
     return self;
   }
@@ -2950,7 +2950,7 @@ internal static partial class Module1
   [DebuggerStepThrough]
   internal static unsafe SslStreamHandle* AllocateSslStreamHandle(SslStreamHandle* self)
   {
-    IntPtr handle = (IntPtr) GCHandle.Alloc((object) null);
+    IntPtr handle = (IntPtr) GCHandle.Alloc(null);
     *(long*) self = (long) handle.ToPointer();
     return self;
   }
@@ -2971,7 +2971,7 @@ internal static partial class Module1
 
   internal static unsafe void FreeCameraInfoBlock(CameraInfoAllocator* self, DWCameraInfo* _Ptr, ulong count)
   {
-    Module1.delete((void*) _Ptr);
+    Module1.delete(_Ptr);
   }
 
   internal static unsafe void AssignCameraInfo(CameraInfoAllocator* _Alval, DWCameraInfo* _Pdest, DWCameraInfo* _Src)
@@ -3201,7 +3201,7 @@ internal static partial class Module1
   [SecuritySafeCritical]
   internal static unsafe int KeepCookieAlive(void* cookie)
   {
-    GC.KeepAlive((object) int.MaxValue);
+    GC.KeepAlive(int.MaxValue);
     return 0;
   }
 
@@ -3295,7 +3295,7 @@ internal static partial class Module1
     }
     catch
     {
-      Module1.ThrowModuleHandlerException(innerException, (Exception) null);
+      Module1.ThrowModuleHandlerException(innerException, null);
     }
   }
 
@@ -3342,8 +3342,8 @@ internal static partial class Module1
     catch
     {
       if (referenced)
-        Module1.ReleaseModuleSupport(self, (Exception) null);
-      Module1.ThrowModuleLoadExceptionWithInner(Module1.GetLoadErrorMessage((LoadErrorHandle*) self), (Exception) null);
+        Module1.ReleaseModuleSupport(self, null);
+      Module1.ThrowModuleLoadExceptionWithInner(Module1.GetLoadErrorMessage((LoadErrorHandle*) self), null);
     }
   }
 
@@ -3351,7 +3351,7 @@ internal static partial class Module1
   [DebuggerStepThrough]
   internal static unsafe LoadErrorHandle* AllocateLoadErrorHandle(LoadErrorHandle* self)
   {
-    IntPtr handle = (IntPtr) GCHandle.Alloc((object) null);
+    IntPtr handle = (IntPtr) GCHandle.Alloc(null);
     *(long*) self = (long) handle.ToPointer();
     return self;
   }
@@ -3370,7 +3370,7 @@ internal static partial class Module1
   internal static unsafe LoadErrorHandle* SetLoadErrorMessage(LoadErrorHandle* self, string t)
   {
     GCHandle gcHandle = (GCHandle) new IntPtr(*(long*) self);
-    gcHandle.Target = (object) t;
+    gcHandle.Target = t;
     return self;
   }
 
@@ -3387,9 +3387,9 @@ internal static partial class Module1
     if (Module1.ManagedHandle != null)
     {
       IntPtr intPtr = new IntPtr(Module1.ManagedHandle);
-      return (ValueType) GCHandle.FromIntPtr(intPtr);
+      return GCHandle.FromIntPtr(intPtr);
     }
-    return (ValueType) null;
+    return null;
   }
 
   [SecurityCritical]
