@@ -388,10 +388,9 @@ public class DWWinEvents
 
 	public unsafe void windowCloseBoxClick(object sender, FormClosingEventArgs eventArgs)
 	{
-		DynamicWindow* dynamicWindow = _dynWind;
-		if (dynamicWindow != null && !_disableEvents)
+		if (_dynWind != null && !_disableEvents)
 		{
-			eventArgs.Cancel = !Module1.WindowCloseRequested(dynamicWindow);
+			eventArgs.Cancel = !Module1.WindowCloseRequested(_dynWind);
 		}
 	}
 
@@ -418,28 +417,25 @@ public class DWWinEvents
 
 	public unsafe void buttonClick(object sender, EventArgs eventArgs)
 	{
-		DynamicWindow* dynamicWindow = _dynWind;
-		if (dynamicWindow != null && !_disableEvents && sender != null)
+		if (_dynWind != null && !_disableEvents && sender != null)
 		{
-			Module1.ButtonClicked(dynamicWindow, (int)((Control)sender).Tag);
+			Module1.ButtonClicked(_dynWind, (int)((Control)sender).Tag);
 		}
 	}
 
 	public unsafe void hyperlinkClick(object sender, EventArgs eventArgs)
 	{
-		DynamicWindow* dynamicWindow = _dynWind;
-		if (dynamicWindow != null && !_disableEvents && sender != null)
+		if (_dynWind != null && !_disableEvents && sender != null)
 		{
-			Module1.HyperlinkClicked(dynamicWindow, (int)((Control)sender).Tag);
+			Module1.HyperlinkClicked(_dynWind, (int)((Control)sender).Tag);
 		}
 	}
 
 	public unsafe void editEnter(object sender, EventArgs eventArgs)
 	{
-		DynamicWindow* dynamicWindow = _dynWind;
-		if (dynamicWindow != null && !_disableEvents && sender != null)
+		if (_dynWind != null && !_disableEvents && sender != null)
 		{
-			Module1.EditEntered(dynamicWindow, (int)((Control)sender).Tag);
+			Module1.EditEntered(_dynWind, (int)((Control)sender).Tag);
 		}
 	}
 
@@ -453,10 +449,9 @@ public class DWWinEvents
 
 	public unsafe void checkBoxClick(object sender, EventArgs eventArgs)
 	{
-		DynamicWindow* dynamicWindow = _dynWind;
-		if (dynamicWindow != null && !_disableEvents && sender != null)
+		if (_dynWind != null && !_disableEvents && sender != null)
 		{
-			Module1.CheckBoxClicked(dynamicWindow, (int)((Control)sender).Tag, ((CheckBox)sender).Checked);
+			Module1.CheckBoxClicked(_dynWind, (int)((Control)sender).Tag, ((CheckBox)sender).Checked);
 		}
 	}
 
@@ -471,33 +466,29 @@ public class DWWinEvents
 
 	public unsafe void radioButtonClick(object sender, EventArgs eventArgs)
 	{
-		DynamicWindow* dynamicWindow = _dynWind;
-		if (dynamicWindow != null && !_disableEvents && sender != null)
+		if (_dynWind != null && !_disableEvents && sender != null)
 		{
-			Module1.RadioButtonClicked(dynamicWindow, (int)((Control)sender).Tag);
+			Module1.RadioButtonClicked(_dynWind, (int)((Control)sender).Tag);
 		}
 	}
 
 	public void comboBoxEnter(object sender, EventArgs eventArgs)
 	{
-		Form form = _window;
-		if (form != null)
+		if (_window != null)
 		{
-			form.AcceptButton = null;
+			_window.AcceptButton = null;
 		}
 	}
 
 	public unsafe void comboBoxLeave(object sender, EventArgs eventArgs)
 	{
-		Form form = _window;
-		if (form != null)
+		if (_window != null)
 		{
-			form.AcceptButton = _defaultButton;
+			_window.AcceptButton = _defaultButton;
 		}
-		DynamicWindow* dynamicWindow = _dynWind;
-		if (dynamicWindow != null && !_disableEvents && sender != null)
+		if (_dynWind != null && !_disableEvents && sender != null)
 		{
-			Module1.ComboBoxLeft(dynamicWindow, (int)((Control)sender).Tag);
+			Module1.ComboBoxLeft(_dynWind, (int)((Control)sender).Tag);
 		}
 	}
 
@@ -523,10 +514,9 @@ public class DWWinEvents
 
 	public unsafe void updateLabelText(ValueType labelID)
 	{
-		DynamicWindow* dynamicWindow = _dynWind;
-		if (dynamicWindow != null && !_disableEvents)
+		if (_dynWind != null && !_disableEvents)
 		{
-			Module1.LabelTextUpdated(dynamicWindow, (int)labelID);
+			Module1.LabelTextUpdated(_dynWind, (int)labelID);
 		}
 	}
 
@@ -810,53 +800,26 @@ namespace CrtImplementationDetails
 
 		public override string ToString()
 		{
-			object[] array = new object[4];
-			string empty = string.Empty;
-			string empty2;
+			object[] formatArguments = new object[4];
+			string nestedText = string.Empty;
+			string innerText;
 			if (InnerException != null)
 			{
-				empty2 = InnerException.ToString();
+				innerText = InnerException.ToString();
 			}
 			else
 			{
-				empty2 = string.Empty;
+				innerText = string.Empty;
 			}
 			if (NestedException != null)
 			{
-				empty = NestedException.ToString();
+				nestedText = NestedException.ToString();
 			}
-			array[0] = GetType();
-			string text;
-			string text2;
-			string text3;
-			if (Message != null)
-			{
-				text = Message;
-			}
-			else
-			{
-				text = string.Empty;
-			}
-			array[1] = text;
-			if (empty2 != null)
-			{
-				text2 = empty2;
-			}
-			else
-			{
-				text2 = string.Empty;
-			}
-			array[2] = text2;
-			if (empty != null)
-			{
-				text3 = empty;
-			}
-			else
-			{
-				text3 = string.Empty;
-			}
-			array[3] = text3;
-			return string.Format("\n{0}: {1}\n--- Start of primary exception ---\n{2}\n--- End of primary exception ---\n\n--- Start of nested exception ---\n{3}\n--- End of nested exception ---\n", array);
+			formatArguments[0] = GetType();
+			formatArguments[1] = Message ?? string.Empty;
+			formatArguments[2] = innerText ?? string.Empty;
+			formatArguments[3] = nestedText ?? string.Empty;
+			return string.Format(formatString, formatArguments);
 		}
 
 		[SecurityCritical]

@@ -2293,7 +2293,6 @@ internal static partial class Module1
 
   internal static unsafe void AssignImageAt(ImageAllocator* _Alval, Magick.Image* _Pdest, Magick.Image* _Src)
   {
-    Magick.Image* original = _Pdest;
     bool done = false;
     try
     {
@@ -2310,7 +2309,7 @@ internal static partial class Module1
     finally
     {
       if (!done)
-        Module1.delete(original, _Pdest);
+        Module1.delete(_Pdest, _Pdest);
     }
   }
 
@@ -2463,8 +2462,6 @@ internal static partial class Module1
 
   internal static unsafe void AssignVariableWithCleanup(VariableAllocator* _Alval, TELDARAVariable* _Pdest, TELDARAVariable* _Src)
   {
-    TELDARAVariable* original = _Pdest;
-    void* place = _Pdest;
     bool done = false;
     try
     {
@@ -2481,7 +2478,7 @@ internal static partial class Module1
     finally
     {
       if (!done)
-        Module1.delete(original, place);
+        Module1.delete(_Pdest, _Pdest);
     }
   }
 
@@ -2496,7 +2493,6 @@ internal static partial class Module1
 
   internal static unsafe void AssignVariable(VariableAllocator* _Alval, TELDARAVariable* _Pdest, TELDARAVariable* _Src)
   {
-    TELDARAVariable* original = _Pdest;
     bool done = false;
     try
     {
@@ -2513,7 +2509,7 @@ internal static partial class Module1
     finally
     {
       if (!done)
-        Module1.delete(original, _Pdest);
+        Module1.delete(_Pdest, _Pdest);
     }
   }
 
@@ -2788,8 +2784,6 @@ internal static partial class Module1
     TELDARAFileRef* _Pdest,
     TELDARAFileRef* _Src)
   {
-    TELDARAFileRef* original = _Pdest;
-    void* place = _Pdest;
     bool done = false;
     try
     {
@@ -2806,7 +2800,7 @@ internal static partial class Module1
     finally
     {
       if (!done)
-        Module1.delete(original, place);
+        Module1.delete(_Pdest, _Pdest);
     }
   }
 
@@ -3180,7 +3174,7 @@ internal static partial class Module1
 
   internal static void ThrowModuleHandlerException(Exception innerException, Exception nestedException)
   {
-    throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+    throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException(CrtImplementationDetails.ModuleLoadException.Nested, innerException, nestedException);
   }
 
   internal static void ThrowModuleLoadException(string errorMessage)
@@ -3386,8 +3380,7 @@ internal static partial class Module1
   {
     if (Module1.ManagedHandle != null)
     {
-      IntPtr intPtr = new IntPtr(Module1.ManagedHandle);
-      return GCHandle.FromIntPtr(intPtr);
+      return GCHandle.FromIntPtr(new IntPtr(Module1.ManagedHandle));
     }
     return null;
   }
@@ -3489,9 +3482,8 @@ internal static partial class Module1
   [DebuggerStepThrough]
   internal static unsafe int _initatexit_m()
   {
-    bool expected = true;
     int result = 0;
-    if (Module1.BeginHandleScope() == expected)
+    if (Module1.BeginHandleScope())
     {
       IntPtr intPtr = Marshal.AllocHGlobal(256);
       Module1.ExitListBegin = (void**) Module1.EncodePointer(intPtr.ToPointer());
@@ -3506,7 +3498,7 @@ internal static partial class Module1
   [DebuggerStepThrough]
   internal static unsafe int _initatexit_app_domain()
   {
-    if (Module1.BeginHandleScope() == true)
+    if (Module1.BeginHandleScope())
     {
       IntPtr intPtr = Marshal.AllocHGlobal(256);
       Module1.__onexitbegin_app_domain = (void**) Module1.EncodePointer(intPtr.ToPointer());
