@@ -36,23 +36,23 @@ internal static partial class Module1
     long* vector = (long*) self;
     if (vector[1] == vector[2])
     {
-      long count = (vector[1] - vector[0]) / 40L;
+      long count = (vector[1] - vector[0]) / sizeof (WideString);
       long capacity = count == 0L ? 4L : count * 2L;
-      IntPtr block = vector[0] == 0L ? Marshal.AllocHGlobal((IntPtr) (capacity * 40L)) : Marshal.ReAllocHGlobal(new IntPtr(vector[0]), (IntPtr) (capacity * 40L));
+      IntPtr block = vector[0] == 0L ? Marshal.AllocHGlobal((IntPtr) (capacity * sizeof (WideString))) : Marshal.ReAllocHGlobal(new IntPtr(vector[0]), (IntPtr) (capacity * sizeof (WideString)));
       vector[0] = block.ToInt64();
-      vector[1] = vector[0] + count * 40L;
-      vector[2] = vector[0] + capacity * 40L;
+      vector[1] = vector[0] + count * sizeof (WideString);
+      vector[2] = vector[0] + capacity * sizeof (WideString);
     }
     WideString* item = (WideString*) vector[1];
     *item = default(WideString);
     Module1.SetStringText(item, text);
-    vector[1] += 40L;
+    vector[1] += sizeof (WideString);
   }
 
   internal static unsafe void ClearWideStringVector(WideStringVector* self)
   {
     long* vector = (long*) self;
-    for (long item = vector[0]; item != vector[1]; item += 40L)
+    for (long item = vector[0]; item != vector[1]; item += sizeof (WideString))
       Module1.FreeStringText((void*) item);
     vector[1] = vector[0];
   }
@@ -194,13 +194,13 @@ internal static partial class Module1
   {
     WideStringVectorIterator found;
     Module1.FindStringIterator(&found, working, find, caseSensitive);
-    return *(long*) &found == ((long*) working)[1] ? notFound : (ulong) ((*(long*) &found - *(long*) working) / 40L);
+    return *(long*) &found == ((long*) working)[1] ? notFound : (ulong) ((*(long*) &found - *(long*) working) / sizeof (WideString));
   }
 
   internal static unsafe ulong FindNameIndex(WideStringVector* working, WideString* name, [MarshalAs(UnmanagedType.U2)] char delimiter, [MarshalAs(UnmanagedType.U1)] bool caseSensitive, ulong notFound)
   {
     string text = Module1.GetStringText(name);
-    ulong count = (ulong) ((((long*) working)[1] - *(long*) working) / 40L);
+    ulong count = (ulong) ((((long*) working)[1] - *(long*) working) / sizeof (WideString));
     for (ulong position = 0; position < count; ++position)
     {
       string line = Module1.GetStringText(Module1.GetIteratorAtPosition(working, position));

@@ -1586,7 +1586,7 @@ internal static partial class Module1
 
   internal static unsafe WideStringVectorIterator* AdvanceIterator(WideStringVectorIterator* self)
   {
-    *(long*) self = *(long*) self + 40L;
+    *(long*) self = *(long*) self + sizeof (WideString);
     return self;
   }
 
@@ -1624,7 +1624,7 @@ internal static partial class Module1
 
   internal static unsafe WideStringVectorConstIterator* AdvanceConstIterator(WideStringVectorConstIterator* self)
   {
-    *(long*) self = *(long*) self + 40L;
+    *(long*) self = *(long*) self + sizeof (WideString);
     return self;
   }
 
@@ -1816,7 +1816,7 @@ internal static partial class Module1
 
   internal static unsafe WideString* GetIteratorAtPosition(WideStringVector* self, ulong _Pos)
   {
-    return (WideString*) ((long) (_Pos * 40UL) + *(long*) self);
+    return (WideString*) ((long) (_Pos * (ulong) sizeof (WideString)) + *(long*) self);
   }
 
   internal static unsafe WideString* GetIteratorBase(WideStringVectorIterator* self)
@@ -1841,7 +1841,7 @@ internal static partial class Module1
 
   internal static unsafe WideString* GetIteratorAtPositionAlt(WideStringVector* self, ulong _Pos)
   {
-    return (WideString*) ((long) (_Pos * 40UL) + *(long*) self);
+    return (WideString*) ((long) (_Pos * (ulong) sizeof (WideString)) + *(long*) self);
   }
 
   internal static unsafe WideStringVectorConstIterator* CopyConstIteratorTo(WideStringVector* self, WideStringVectorConstIterator* result)
@@ -2283,7 +2283,7 @@ internal static partial class Module1
 
   internal static unsafe Magick.Image* GetImageAtPosition(ImageVector* self, ulong _Pos)
   {
-    return (Magick.Image*) ((long) (_Pos * 16UL) + *(long*) self);
+    return (Magick.Image*) ((long) (_Pos * (ulong) sizeof (Magick.Image)) + *(long*) self);
   }
 
   internal static unsafe void FreeImageBlock(ImageAllocator* self, Magick.Image* _Ptr, ulong count)
@@ -2753,13 +2753,13 @@ internal static partial class Module1
 
   internal static unsafe WideStringVectorIterator* RetreatIterator(WideStringVectorIterator* self)
   {
-    *(long*) self = *(long*) self + -40L;
+    *(long*) self = *(long*) self - sizeof (WideString);
     return self;
   }
 
   internal static unsafe WideStringVectorConstIterator* RetreatConstIterator(WideStringVectorConstIterator* self)
   {
-    *(long*) self = *(long*) self + -40L;
+    *(long*) self = *(long*) self - sizeof (WideString);
     return self;
   }
 

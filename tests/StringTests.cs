@@ -20,7 +20,7 @@ public unsafe class StringTests
   private static string Items(WideStringVector* vector)
   {
     string items = "";
-    for (long item = *(long*) vector; item != ((long*) vector)[1]; item += 40L)
+    for (long item = *(long*) vector; item != ((long*) vector)[1]; item += sizeof(WideString))
       items += "[" + Module1.GetStringText((void*) item) + "]";
     return items;
   }
