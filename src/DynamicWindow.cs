@@ -99,7 +99,7 @@ public struct DynamicWindow
 }
 
 // The listener of a dynamic window: a C++ class with virtual handlers. Its table holds the
-// first commit's OnEvent* functions in their order; a listener replaces the slots it wants.
+// OnEvent* functions of Module1 in their order; a listener replaces the slots it wants.
 [NativeCppClass]
 internal struct DWEvents
 {

@@ -5,8 +5,8 @@ using boost;
 using boost.re_detail_106100;
 using std;
 
-// Module1's statics and natives that the first commit names and does not hold. The natives are the
-// image's native code (C++ runtime, MSVC STL, boost, FileMaker API objects), which no job reaches.
+// Module1's statics, and the natives that its functions call. The natives are the image's native
+// code (C++ runtime, MSVC STL, boost, FileMaker API objects), which the managed code never runs.
 internal static partial class Module1
 {
   [FixedAddressValueType]

@@ -1,8 +1,8 @@
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 
-// The image's native classes that the first commit names and does not hold. A class that only
-// native code reaches stays empty; a class that a job reads or writes has what that job needs.
+// The image's native classes that the other files name. A class that only native code reaches
+// stays empty; a class that managed code reads or writes has the fields it uses.
 
 // Handles to managed objects: a GC handle in the first eight bytes.
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FormHandle { private long handle; }

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Xunit;
 
-// J5: date-time comparisons and file references on real files.
+// Date-time comparisons and file references on real files.
 public unsafe class DateTimeAndFileRefTests : IDisposable
 {
   private readonly string root = Path.Combine(Path.GetTempPath(), "dalvator-" + Guid.NewGuid().ToString("N"));

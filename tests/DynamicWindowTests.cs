@@ -4,7 +4,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
-// J1 and J3: a dynamic window made for a listener, its controls' events reaching the listener
+// A dynamic window made for a listener, its controls' events reaching the listener
 // through DWWinEvents and through clsWinEvents.
 public unsafe class DynamicWindowTests
 {

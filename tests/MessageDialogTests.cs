@@ -3,7 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
-// J2: simpleMessageDialog shows its text and its type's buttons and returns the button pressed.
+// The message dialog: simpleMessageDialog shows its text and its type's buttons and returns the button pressed.
 public unsafe class MessageDialogTests
 {
   // Shows the dialog and, once it is up, reads what it shows and answers it.

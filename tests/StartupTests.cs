@@ -3,7 +3,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using Xunit;
 
-// J6: the module's start and exit, and FileMaker's calls through FMExternCallProc.
+// The module's start and exit, and FileMaker's calls through FMExternCallProc.
 public unsafe class StartupTests
 {
   private static FMX_ExternCallStruct Call(byte whichCall, short extnVersion = 0, byte parm1 = 0, ulong parm2 = 0, ulong parm3 = 0)

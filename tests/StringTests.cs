@@ -1,6 +1,6 @@
 using Xunit;
 
-// J4: the string and string-list helpers, called as the plug-in calls them.
+// The string and string-list helpers, called as the plug-in calls them.
 public unsafe class StringTests
 {
   private static WideString Wide(string text)

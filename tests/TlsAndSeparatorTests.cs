@@ -10,7 +10,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
-// J7: the TLS certificate validators in a real handshake; J8: the separator's painted line.
+// The TLS certificate validators in a real handshake, and the separator's painted line.
 public class TlsAndSeparatorTests
 {
   private static readonly X509Certificate2 SelfSigned = new X509Certificate2(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "selfsigned.pfx"), "dalvator");
